@@ -898,7 +898,7 @@ namespace X_StreamLoader
                 }
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
-            path_favoritesTXT = global::System.Windows.Forms.Application.StartupPath + ".\\favorites.txt";
+            path_favoritesTXT = global::System.Windows.Forms.Application.StartupPath + "\\favorites.txt";
             try
             {
                 this.lbUserFavoritesList.Items.AddRange(global::System.IO.File.ReadAllLines(path_favoritesTXT));
