@@ -17,11 +17,11 @@ namespace X_StreamLoader.Tests
         public static readonly string GamesFile = Path.Combine(Application.StartupPath, "favorites_games.txt");
         private readonly string oldDir = Environment.CurrentDirectory;
 
-        public Desk(string language = "english", string moreIni = "")
+        public Desk(string language = "english", string moreIni = "", string engine = "engine")
         {
             Directory.CreateDirectory(Dir);
             Environment.CurrentDirectory = Dir;
-            File.WriteAllText(Path.Combine(Dir, "config.ini"), "[language]\nlanguage=" + language + "\n[Livestreamer]\nlivestreamer=" + Path.Combine(Dir, "engine") +
+            File.WriteAllText(Path.Combine(Dir, "config.ini"), "[language]\nlanguage=" + language + "\n[Livestreamer]\nlivestreamer=" + Path.Combine(Dir, engine) +
                 "\n[Browser]\nbrowser=" + Path.Combine(Dir, "browser") + "\n[RecordPath]\npath=" + Dir + "/\n" + moreIni);
             File.WriteAllText(StartupFile, "player=/usr/bin/true\n# rtmpdump=none\n");
             File.Delete(GamesFile);

@@ -164,6 +164,7 @@ namespace X_StreamLoader
             this.ToolTip = new global::System.Windows.Forms.ToolTip(this.components);
             this.tmrOnlineCheck = new global::System.Windows.Forms.Timer(this.components);
             this.tmrOnlineCheckRetry = new global::System.Windows.Forms.Timer(this.components);
+            this.tmrGeplanteAufnahme = new global::System.Windows.Forms.Timer(this.components);
             this.TabControl1.SuspendLayout();
             this.TabPage1.SuspendLayout();
             this.TabPage2.SuspendLayout();
@@ -830,6 +831,8 @@ namespace X_StreamLoader
             this.ColumnHeader4.Width = 140;
             this.tmrOnlineCheck.Interval = 60000;
             this.tmrOnlineCheckRetry.Interval = 10000;
+            this.tmrGeplanteAufnahme.Enabled = true;
+            this.tmrGeplanteAufnahme.Interval = 1000;
             //
             // Form1
             //
@@ -856,6 +859,8 @@ namespace X_StreamLoader
             this.cbLanguage.SelectedIndexChanged += new global::System.EventHandler(this.cbLanguage_SelectedIndexChanged);
             this.cbLanguage.DropDownClosed += new global::System.EventHandler(this.cbLanguage_DropDownClosed);
             this.btnAufnahmeLöschen.Click += new global::System.EventHandler(this.btnAufnahmeLöschen_Click);
+            this.btnAufnahmeSpeichern.Click += new global::System.EventHandler(this.btnAufnahmeSpeichern_Click);
+            this.tmrGeplanteAufnahme.Tick += new global::System.EventHandler(this.tmrGeplanteAufnahme_Tick);
             this.tbRecordTagEnde.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.tbRecordTagEnde_KeyDown);
             this.tbRecordMonatEnde.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.tbRecordMonatEnde_KeyDown);
             this.tbRecordJahrEnde.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.tbRecordJahrEnde_KeyDown);
@@ -1026,5 +1031,6 @@ namespace X_StreamLoader
         internal global::System.Windows.Forms.ToolTip ToolTip;
         internal global::System.Windows.Forms.Timer tmrOnlineCheck;
         internal global::System.Windows.Forms.Timer tmrOnlineCheckRetry;
+        internal global::System.Windows.Forms.Timer tmrGeplanteAufnahme;
     }
 }

@@ -38,6 +38,81 @@ namespace X_StreamLoader
 			My.MySettingsProperty.Settings.OwnRecordFileNameGeplanteAufnahme = "";
 		}
 
+		private void btnAufnahmeSpeichern_Click(object sender, EventArgs e)
+		{
+			My.MySettingsProperty.Settings.AufnahmeTag = this.tbRecordTag.Text;
+			My.MySettingsProperty.Settings.AufnahmeMonat = this.tbRecordMonat.Text;
+			My.MySettingsProperty.Settings.AufnahmeJahr = this.tbRecordJahr.Text;
+			My.MySettingsProperty.Settings.AufnahmeStunde = this.tbRecordStunde.Text;
+			My.MySettingsProperty.Settings.AufnahmeMinute = this.tbRecordMinute.Text;
+			My.MySettingsProperty.Settings.AufnahmeSekunde = "00";
+			My.MySettingsProperty.Settings.AufnahmeTagEnde = this.tbRecordTagEnde.Text;
+			My.MySettingsProperty.Settings.AufnahmeMonatEnde = this.tbRecordMonatEnde.Text;
+			My.MySettingsProperty.Settings.AufnahmeJahrEnde = this.tbRecordJahrEnde.Text;
+			My.MySettingsProperty.Settings.AufnahmeStundeEnde = this.tbRecordStundeEnde.Text;
+			My.MySettingsProperty.Settings.AufnahmeMinuteEnde = this.tbRecordMinuteEnde.Text;
+			My.MySettingsProperty.Settings.AufnahmeSekundeEnde = "00";
+			My.MySettingsProperty.Settings.AufnahmeID = this.cbAufnahmeID.Text;
+			My.MySettingsProperty.Settings.AufnahmePlattform = this.cbAufnahmePlattform.Text;
+			if (this.ckBoxGeplanteAufnahme.Checked)
+			{
+				if (Operators.CompareString(My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
+				{
+					My.MySettingsProperty.Settings.AufnahmePlattform = "other Source..";
+				}
+				else
+				{
+					My.MySettingsProperty.Settings.AufnahmePlattform = "andere Quelle..";
+				}
+			}
+			My.MySettingsProperty.Settings.AufnahmeQualität = this.cbQualityAufnahme.Text;
+			if (this.ckBoxOwnRecordFileName.Checked)
+			{
+				My.MySettingsProperty.Settings.OwnRecordFileNameGeplanteAufnahme = this.tbOwnRecordFileName.Text;
+			}
+			else
+			{
+				My.MySettingsProperty.Settings.OwnRecordFileNameGeplanteAufnahme = "My_Record";
+			}
+			this.tbAufnahmeDatum.Text = this.tbRecordTag.Text + "." + this.tbRecordMonat.Text + "." + this.tbRecordJahr.Text + " " + this.tbRecordStunde.Text + ":" + this.tbRecordMinute.Text + " - " + this.tbRecordTagEnde.Text + "." + this.tbRecordMonatEnde.Text + "." + this.tbRecordJahrEnde.Text + " " + this.tbRecordStundeEnde.Text + ":" + this.tbRecordMinuteEnde.Text;
+			this.tbAufnahmeID.Text = My.MySettingsProperty.Settings.AufnahmeID;
+			this.tbAufnahmePlattform.Text = My.MySettingsProperty.Settings.AufnahmePlattform;
+			this.tbAufnahmeQualität.Text = My.MySettingsProperty.Settings.AufnahmeQualität;
+		}
+
+		// Geplante Aufnahme: start once when the start time is reached (the start is then cleared), stop at the end time
+		private void tmrGeplanteAufnahme_Tick(object sender, EventArgs e)
+		{
+			DateTime start;
+			DateTime ende;
+			bool startGespeichert = DateTime.TryParseExact(My.MySettingsProperty.Settings.AufnahmeTag + "." + My.MySettingsProperty.Settings.AufnahmeMonat + "." + My.MySettingsProperty.Settings.AufnahmeJahr + " " + My.MySettingsProperty.Settings.AufnahmeStunde + ":" + My.MySettingsProperty.Settings.AufnahmeMinute + ":" + My.MySettingsProperty.Settings.AufnahmeSekunde, "d.M.yyyy H:m:s", CultureInfo.InvariantCulture, DateTimeStyles.None, out start);
+			bool endeGespeichert = DateTime.TryParseExact(My.MySettingsProperty.Settings.AufnahmeTagEnde + "." + My.MySettingsProperty.Settings.AufnahmeMonatEnde + "." + My.MySettingsProperty.Settings.AufnahmeJahrEnde + " " + My.MySettingsProperty.Settings.AufnahmeStundeEnde + ":" + My.MySettingsProperty.Settings.AufnahmeMinuteEnde + ":" + My.MySettingsProperty.Settings.AufnahmeSekundeEnde, "d.M.yyyy H:m:s", CultureInfo.InvariantCulture, DateTimeStyles.None, out ende);
+			if (startGespeichert && DateAndTime.Now >= start)
+			{
+				My.MySettingsProperty.Settings.AufnahmeTag = "";
+				if (Operators.CompareString(My.MySettingsProperty.Settings.StreamEngine, "streamlink", false) == 0)
+				{
+					this.StartAufnahmeStreamlink();
+				}
+				else
+				{
+					this.StartAufnahmeLivestreamer();
+				}
+			}
+			else if (!startGespeichert && endeGespeichert && DateAndTime.Now >= ende)
+			{
+				if (Operators.CompareString(My.MySettingsProperty.Settings.StreamEngine, "streamlink", false) == 0)
+				{
+					this.StopAufnahmeStreamlink();
+				}
+				else
+				{
+					this.StopAufnahmeLivestreamer();
+				}
+				this.btnAufnahmeLöschen_Click(sender, e);
+			}
+		}
+
 		private void tbRecordTagEnde_KeyDown(object sender, KeyEventArgs e)
 		{
 			Keys keyCode = e.KeyCode;
