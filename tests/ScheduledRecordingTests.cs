@@ -23,6 +23,19 @@ namespace X_StreamLoader.Tests
             form.tbRecordMinuteEnde.Text = end.Minute.ToString();
         }
 
+        /// <summary>Whether process PID runs the program PATH (and is not a zombie).</summary>
+        internal static bool Running(string pid, string path)
+        {
+            try
+            {
+                return File.ReadAllText("/proc/" + pid + "/stat").Split(' ')[2] != "Z" && File.ReadAllText("/proc/" + pid + "/cmdline").StartsWith(path + "\0");
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        }
+
         [Fact]
         public void ScheduledRecording_StartsTheEngineAtTheStartAndEndsItAtTheEnd()
         {
@@ -30,19 +43,23 @@ namespace X_StreamLoader.Tests
             {
                 string native = Path.Combine(desk.Dir, "livestreamer");
                 File.Copy("/bin/sleep", native);
-                desk.Script("livestreamer.exe", "exec \"" + native + "\" 600");
+                desk.Script("livestreamer.exe", "\"" + native + "\" 600 & echo $! > \"" + native + ".pid\"; wait");
                 var form = desk.Open();
                 form.TabControl1.SelectedTab = form.TabPage2;
                 FillSchedule(form, DateTime.Now, DateTime.Now);
                 form.cbAufnahmeID.Text = "some_channel";
                 form.cbAufnahmePlattform.SelectedItem = "Twitch";
                 form.cbQualityAufnahme.SelectedItem = "very high";
+                form.tmrGeplanteAufnahme.Enabled = false;
                 form.btnAufnahmeSpeichern.PerformClick();
                 Assert.Equal("Twitch", form.tbAufnahmePlattform.Text);
 
-                Assert.True(Desk.Until(() => desk.Args("livestreamer.exe") != ""));
+                Desk.Call(form, "tmrGeplanteAufnahme_Tick", EventArgs.Empty);
+                Assert.True(Desk.Until(() => File.Exists(native + ".pid") && Running(File.ReadAllText(native + ".pid").Trim(), native)));
+                string pid = File.ReadAllText(native + ".pid").Trim();
+                form.tmrGeplanteAufnahme.Enabled = true;
                 Assert.Matches("^--config xstreamloaderrc https://www.twitch.tv/some_channel best -o " + Regex.Escape(desk.Dir + "/My_Record_") + @"\d\d_\d\d_\d{4}__\d\d-\d\d-\d\d\.avi -f$", desk.Args("livestreamer.exe").Trim());
-                Assert.True(Desk.Until(() => Process.GetProcessesByName("livestreamer").Length == 0 && My.MySettingsProperty.Settings.AufnahmeID == ""));
+                Assert.True(Desk.Until(() => !Running(pid, native) && My.MySettingsProperty.Settings.AufnahmeID == ""));
                 Assert.Equal("", form.tbAufnahmeID.Text);
             }
         }
