@@ -16,15 +16,41 @@ namespace X_StreamLoader.Tests
         public static readonly string StartupFile = Path.Combine(Application.StartupPath, "xstreamloaderrc");
         public static readonly string GamesFile = Path.Combine(Application.StartupPath, "favorites_games.txt");
         private readonly string oldDir = Environment.CurrentDirectory;
+        private System.Net.HttpListener server;
+        public readonly int Port = FreePort();
 
         public Desk(string language = "english", string moreIni = "", string engine = "engine")
         {
             Directory.CreateDirectory(Dir);
             Environment.CurrentDirectory = Dir;
             File.WriteAllText(Path.Combine(Dir, "config.ini"), "[language]\nlanguage=" + language + "\n[Livestreamer]\nlivestreamer=" + Path.Combine(Dir, engine) +
-                "\n[Browser]\nbrowser=" + Path.Combine(Dir, "browser") + "\n[RecordPath]\npath=" + Dir + "/\n" + moreIni);
+                "\n[Browser]\nbrowser=" + Path.Combine(Dir, "browser") + "\n[RecordPath]\npath=" + Dir + "/\n[Server]\nonlinecheck=http://127.0.0.1:" + Port + "\nhome=http://127.0.0.1:" + Port + "\n" + moreIni);
             File.WriteAllText(StartupFile, "player=/usr/bin/true\n# rtmpdump=none\n");
             File.Delete(GamesFile);
+        }
+
+        public string Data { get { return Path.Combine(Dir, "data"); } }
+
+        /// <summary>Starts the stand-in server on this desk's port, answering from Data.</summary>
+        public void Serve(int queriesAMinute = 100)
+        {
+            Directory.CreateDirectory(Data);
+            server = StandInServer.Program.Start(Port, Data, queriesAMinute);
+        }
+
+        public string NewKey()
+        {
+            string page = new System.Net.WebClient().DownloadString("http://127.0.0.1:" + Port + "/oc-key");
+            return System.Text.RegularExpressions.Regex.Match(page, "<div id=\"key\">(.*)</div>").Groups[1].Value;
+        }
+
+        private static int FreePort()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         public string Ini { get { return File.ReadAllText(Path.Combine(Dir, "config.ini")); } }
@@ -102,6 +128,10 @@ namespace X_StreamLoader.Tests
             }
             File.Delete(GamesFile);
             File.Delete(StartupFile);
+            if (server != null)
+            {
+                server.Close();
+            }
             Environment.CurrentDirectory = oldDir;
             Directory.Delete(Dir, true);
         }

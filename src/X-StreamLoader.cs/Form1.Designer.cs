@@ -877,6 +877,7 @@ namespace X_StreamLoader
             this.ckBoxOnlineCheckFileName.CheckedChanged += new global::System.EventHandler(this.ckBoxOnlineCheckFileName_CheckedChanged);
             this.lblOnlineCheck_z3.LinkClicked += new global::System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblOnlineCheck_z3_LinkClicked);
             this.ckBoxUseYoutubeDL.CheckedChanged += new global::System.EventHandler(this.ckBoxUseYoutubeDL_CheckedChanged);
+            this.btnStartOnlineCheck.Click += new global::System.EventHandler(this.btnStartOnlineCheck_Click);
             this.TabPage1.ResumeLayout(false);
             this.TabPage2.ResumeLayout(false);
             this.TabPage5.ResumeLayout(false);

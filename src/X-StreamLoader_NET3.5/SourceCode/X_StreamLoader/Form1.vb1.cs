@@ -53,7 +53,7 @@ namespace X_StreamLoader
 			try
 			{
 				text = null;
-				http = (HttpWebRequest)WebRequest.Create(string.Concat(new string[] { "https://onlinecheck.example/api/ocv2/", strOnlineCheckPlattform, ".php?streamid=", strOnlineCheckStreamid, "&key=", ocKey }));
+				http = (HttpWebRequest)WebRequest.Create(string.Concat(new string[] { INI_ReadValueFromFile("Server", "onlinecheck", "https://onlinecheck.example", ".\\" + "config.ini"), "/api/ocv2/", strOnlineCheckPlattform, ".php?streamid=", strOnlineCheckStreamid, "&key=", ocKey }));
 				response = (HttpWebResponse)http.GetResponse();
 				sr = new StreamReader(response.GetResponseStream());
 				text = sr.ReadToEnd();
@@ -468,6 +468,9 @@ namespace X_StreamLoader
 				retryState = new OnlineCheckRetryState();
 				retryState.m = this;
 				myProzess = Process.GetProcessById(intPID);
+				//Mono still finds a process it started after it has ended; Windows throws here
+				if (myProzess.HasExited)
+					throw new ArgumentException("Process " + intPID + " has ended");
 
 
 				intDay = Conversions.ToInteger(Strings.Format(DateAndTime.Now, "dd"));
@@ -532,6 +535,23 @@ namespace X_StreamLoader
 			}
 		}
 
+		//START Onlinecheck
+		private void btnStartOnlineCheck_Click(object sender, EventArgs e)
+		{
+			string strOnlineCheckPlattform;
+			strOnlineCheckPlattform = cbAufnahmePlattformOnlineCheck.Text.ToLower();
+			if (String.Compare(cbAufnahmePlattformOnlineCheck.Text, "Gaming.Youtube", false) == 0)
+				strOnlineCheckPlattform = "gyt";
+			if (String.Compare(cbAufnahmePlattformOnlineCheck.Text, "Youtube Live", false) == 0)
+				strOnlineCheckPlattform = "ytl";
+			global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckStreamID = cbRecordNameOnlineCheck.Text;
+			global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckPlattform = strOnlineCheckPlattform;
+			global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckKey = Strings.Trim(tbOnlineCheckKey.Text);
+			global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckLocationSelectedIndex = cbAufnahmePlattformOnlineCheck.SelectedIndex;
+			global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckQualitySelectedIndex = cbQualityAufnahmeOnlineCheck.SelectedIndex;
+			StartOnlineCheck();
+		}
+
 		//START Onlinecheck-Aufnahme
 		private void Button1_Click(object sender, EventArgs e)
 		{
@@ -585,7 +605,7 @@ namespace X_StreamLoader
 		//Goto KEy-Page
 		private void lblOnlineCheck_z3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			Process.Start("https://onlinecheck.example/oc-key");
+			Process.Start(INI_ReadValueFromFile("Server", "onlinecheck", "https://onlinecheck.example", ".\\" + "config.ini") + "/oc-key");
 		}
 
 		//Check YouTube-DL Check
