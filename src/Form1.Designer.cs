@@ -35,7 +35,7 @@ namespace X_StreamLoader
                 try
                 {
                     var thisVersion = global::X_StreamLoader.My.MySettingsProperty.Settings.thisVersion;
-                    var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create("https://app-home.example/update/current_version.txt"));
+                    var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/update/current_version.txt"));
                     var response = ((global::System.Net.HttpWebResponse)request.GetResponse());
                     var reader = new global::System.IO.StreamReader(response.GetResponseStream());
                     var html = reader.ReadToEnd();
@@ -86,7 +86,7 @@ namespace X_StreamLoader
                 try
                 {
                     var thisVersion2 = global::X_StreamLoader.My.MySettingsProperty.Settings.thisVersion;
-                    var request2 = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create("https://app-home.example/update/current_version.txt"));
+                    var request2 = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/update/current_version.txt"));
                     var response2 = ((global::System.Net.HttpWebResponse)request2.GetResponse());
                     var reader2 = new global::System.IO.StreamReader(response2.GetResponseStream());
                     var html2 = reader2.ReadToEnd();
@@ -337,6 +337,21 @@ namespace X_StreamLoader
             global::System.Windows.Forms.Application.Restart();
         }
 
+        private void cbStreamName_Leave(object sender, global::System.EventArgs e)
+        {
+            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.cbStreamLocation.Text, "Mixer", false) == 0))
+            {
+                global::X_StreamLoader.My.MySettingsProperty.Settings.letzteIDMixer = this.cbStreamName.Text;
+                this.CheckInfoMixer();
+            }
+        }
+
+        private void btnMixerChat_Click(object sender, global::System.EventArgs e)
+        {
+            global::X_StreamLoader.My.MySettingsProperty.Settings.letzteIDMixer = this.cbStreamName.Text;
+            this.MixerChatId();
+        }
+
         public void CheckInfoMixer()
         {
             var idTwitch = global::X_StreamLoader.My.MySettingsProperty.Settings.letzteIDMixer;
@@ -347,7 +362,7 @@ namespace X_StreamLoader
             }
             try
             {
-                var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create("https://app-home.example/api/mixer.php?streamid=" + idTwitch));
+                var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/api/mixer.php?streamid=" + idTwitch));
                 var response = ((global::System.Net.HttpWebResponse)request.GetResponse());
                 var reader = new global::System.IO.StreamReader(response.GetResponseStream());
                 var html = reader.ReadToEnd();
@@ -436,7 +451,7 @@ namespace X_StreamLoader
             try
             {
                 var mixerId = global::X_StreamLoader.My.MySettingsProperty.Settings.letzteIDMixer;
-                var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create("https://app-home.example/api/mixer.php?streamid=" + mixerId + "&chatftl=1"));
+                var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/api/mixer.php?streamid=" + mixerId + "&chatftl=1"));
                 var response = ((global::System.Net.HttpWebResponse)request.GetResponse());
                 var reader = new global::System.IO.StreamReader(response.GetResponseStream());
                 var html = reader.ReadToEnd();

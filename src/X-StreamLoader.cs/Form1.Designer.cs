@@ -40,6 +40,7 @@ namespace X_StreamLoader
             this.ckBoxCustomSourceStream = new global::System.Windows.Forms.CheckBox();
             this.Label3 = new global::System.Windows.Forms.Label();
             this.cbQualityStream = new global::System.Windows.Forms.ComboBox();
+            this.btnMixerChat = new global::System.Windows.Forms.Button();
             this.lblSpielTitel = new global::System.Windows.Forms.Label();
             this.lblBeschreibung = new global::System.Windows.Forms.Label();
             this.lblViewer = new global::System.Windows.Forms.Label();
@@ -193,6 +194,7 @@ namespace X_StreamLoader
             this.TabPage1.Controls.Add(this.ckBoxCustomSourceStream);
             this.TabPage1.Controls.Add(this.Label3);
             this.TabPage1.Controls.Add(this.cbQualityStream);
+            this.TabPage1.Controls.Add(this.btnMixerChat);
             this.TabPage1.Controls.Add(this.lblSpielTitel);
             this.TabPage1.Controls.Add(this.lblBeschreibung);
             this.TabPage1.Controls.Add(this.lblViewer);
@@ -367,6 +369,10 @@ namespace X_StreamLoader
             this.cbQualityStream.Name = "cbQualityStream";
             this.cbQualityStream.Size = new global::System.Drawing.Size(200, 21);
             this.cbQualityStream.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.btnMixerChat.Location = new global::System.Drawing.Point(350, 71);
+            this.btnMixerChat.Name = "btnMixerChat";
+            this.btnMixerChat.Size = new global::System.Drawing.Size(90, 23);
+            this.btnMixerChat.Text = "Chat";
             this.lblSpielTitel.Location = new global::System.Drawing.Point(10, 110);
             this.lblSpielTitel.Name = "lblSpielTitel";
             this.lblSpielTitel.Size = new global::System.Drawing.Size(580, 18);
@@ -878,6 +884,8 @@ namespace X_StreamLoader
             this.lblOnlineCheck_z3.LinkClicked += new global::System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblOnlineCheck_z3_LinkClicked);
             this.ckBoxUseYoutubeDL.CheckedChanged += new global::System.EventHandler(this.ckBoxUseYoutubeDL_CheckedChanged);
             this.btnStartOnlineCheck.Click += new global::System.EventHandler(this.btnStartOnlineCheck_Click);
+            this.cbStreamName.Leave += new global::System.EventHandler(this.cbStreamName_Leave);
+            this.btnMixerChat.Click += new global::System.EventHandler(this.btnMixerChat_Click);
             this.TabPage1.ResumeLayout(false);
             this.TabPage2.ResumeLayout(false);
             this.TabPage5.ResumeLayout(false);
@@ -908,6 +916,7 @@ namespace X_StreamLoader
         internal global::System.Windows.Forms.CheckBox ckBoxCustomSourceStream;
         internal global::System.Windows.Forms.Label Label3;
         internal global::System.Windows.Forms.ComboBox cbQualityStream;
+        internal global::System.Windows.Forms.Button btnMixerChat;
         internal global::System.Windows.Forms.Label lblSpielTitel;
         internal global::System.Windows.Forms.Label lblBeschreibung;
         internal global::System.Windows.Forms.Label lblViewer;
