@@ -25,6 +25,7 @@ namespace X_StreamLoader.Tests
             using (var desk = new Desk("deutsch"))
             {
                 var form = desk.Open();
+                Assert.Equal("X-StreamLoader 1.0", form.Label6.Text);
                 Assert.Equal("Aufnahme", form.TabPage2.Text);
                 Assert.Equal("sehr hoch", form.cbQualityStream.Items[0]);
                 Assert.Equal("deutsch", form.cbLanguage.Text);

@@ -12,6 +12,16 @@ namespace X_StreamLoader.My
             get { return defaultInstance; }
         }
 
+        /// <summary>Saves every value: Mono writes a value that was only read, never set, as empty.</summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsPropertyValue value in this.PropertyValues)
+            {
+                value.PropertyValue = value.PropertyValue;
+            }
+            base.Save();
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string AufnahmeID
