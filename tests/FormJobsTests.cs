@@ -138,5 +138,19 @@ namespace X_StreamLoader.Tests
                 Assert.Equal(0, My.MySettingsProperty.Settings.Settings_UseYoutubeDL);
             }
         }
+
+        [Fact]
+        public void CommandLog_HasCopySelectAllAndClear()
+        {
+            using (var desk = new Desk())
+            {
+                var form = desk.Open();
+                var menu = form.rtbLogWindow.ContextMenu;
+                Assert.Equal(new[] { "Copy", "Select All", "Clear" }, menu.MenuItems.Cast<MenuItem>().Select(item => item.Text));
+                form.rtbLogWindow.Text = "a line";
+                menu.MenuItems[2].PerformClick();
+                Assert.Equal("", form.rtbLogWindow.Text);
+            }
+        }
     }
 }
