@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -122,7 +123,7 @@ namespace X_StreamLoader.Tests
 
         public void Dispose()
         {
-            foreach (Form open in new FormCollectionCopy())
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
             {
                 open.Close();
             }
@@ -134,17 +135,6 @@ namespace X_StreamLoader.Tests
             }
             Environment.CurrentDirectory = oldDir;
             Directory.Delete(Dir, true);
-        }
-
-        private sealed class FormCollectionCopy : System.Collections.Generic.List<Form>
-        {
-            public FormCollectionCopy()
-            {
-                foreach (Form open in Application.OpenForms)
-                {
-                    Add(open);
-                }
-            }
         }
     }
 }
