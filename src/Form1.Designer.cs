@@ -58,7 +58,7 @@ namespace X_StreamLoader
                         {
                             try
                             {
-                                string cmd = global::System.Environment.CurrentDirectory + ".\\Updater.exe";
+                                string cmd = global::System.Environment.CurrentDirectory + "\\Updater.exe";
                                 global::System.Diagnostics.Process.Start(cmd);
                                 this.Close();
                             }
@@ -107,7 +107,7 @@ namespace X_StreamLoader
                                                                     "\r\n\r\n Update runterladen?"
                                                                 }), global::Microsoft.VisualBasic.MsgBoxStyle.YesNo, null) == global::Microsoft.VisualBasic.MsgBoxResult.Yes))
                         {
-                            string cmd2 = global::System.Environment.CurrentDirectory + ".\\Updater.exe";
+                            string cmd2 = global::System.Environment.CurrentDirectory + "\\Updater.exe";
                             global::System.Diagnostics.Process.Start(cmd2);
                             this.Close();
                         }

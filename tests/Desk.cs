@@ -90,7 +90,7 @@ namespace X_StreamLoader.Tests
             return done();
         }
 
-        /// <summary>Runs an action that opens a message box, answers it and returns its text ("" when none opened).</summary>
+        /// <summary>Runs an action that opens message boxes, answers each and returns the first one's text ("" when none opened).</summary>
         public static string Box(Action action, DialogResult answer = DialogResult.OK)
         {
             string text = "";
@@ -102,9 +102,8 @@ namespace X_StreamLoader.Tests
                     var field = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     if (field != null)
                     {
-                        text = (string)field.GetValue(open);
+                        text = text == "" ? (string)field.GetValue(open) : text;
                         open.DialogResult = answer;
-                        timer.Stop();
                         return;
                     }
                 }

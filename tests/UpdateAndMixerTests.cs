@@ -24,6 +24,24 @@ namespace X_StreamLoader.Tests
             }
         }
 
+        [Theory]
+        [InlineData("english")]
+        [InlineData("deutsch")]
+        public void UpdateCheck_YesStartsTheUpdaterAndCloses(string language)
+        {
+            using (var desk = new Desk(language))
+            {
+                desk.Serve();
+                desk.Script("Updater.exe");
+                File.WriteAllText(Path.Combine(desk.Data, "current_version.txt"), "1.1\n");
+                var form = desk.Open();
+                form.TabControl1.SelectedTab = form.TabPage4;
+                Assert.Contains("1.1", Desk.Box(() => form.btnUpdate.PerformClick(), DialogResult.Yes));
+                Assert.True(Desk.Until(() => File.Exists(Path.Combine(desk.Dir, "Updater.exe.args"))));
+                Assert.True(form.IsDisposed);
+            }
+        }
+
         [Fact]
         public void Mixer_InfoFillsTheLabelsAndChatOpensTheBrowser()
         {
