@@ -37,7 +37,7 @@ namespace X_StreamLoader.Tests
                 var form = desk.Open();
                 form.TabControl1.SelectedTab = form.TabPage4;
                 Assert.Contains("1.1", Desk.Box(() => form.btnUpdate.PerformClick(), DialogResult.Yes));
-                Assert.True(Desk.Until(() => File.Exists(Path.Combine(desk.Dir, "Updater.exe.args"))));
+                Assert.True(Desk.Until(() => desk.Args("Updater.exe") != ""));
                 Assert.True(form.IsDisposed);
             }
         }
