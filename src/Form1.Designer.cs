@@ -38,16 +38,17 @@ namespace X_StreamLoader
                     var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/update/current_version.txt"));
                     var response = ((global::System.Net.HttpWebResponse)request.GetResponse());
                     var reader = new global::System.IO.StreamReader(response.GetResponseStream());
-                    var html = reader.ReadToEnd();
-                    if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(html, thisVersion, false) == 0))
+                    var html = reader.ReadToEnd().Trim();
+                    reader.Close();
+                    if ((new global::System.Version(html).CompareTo(new global::System.Version(thisVersion)) == 0))
                     {
                         global::Microsoft.VisualBasic.Interaction.MsgBox("Current Version is installed.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "No Update available");
                     }
-                    if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(html, thisVersion, false) < 0))
+                    if ((new global::System.Version(html).CompareTo(new global::System.Version(thisVersion)) < 0))
                     {
                         global::Microsoft.VisualBasic.Interaction.MsgBox("Current Version is installed.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "No Update available");
                     }
-                    if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(html, thisVersion, false) > 0))
+                    if ((new global::System.Version(html).CompareTo(new global::System.Version(thisVersion)) > 0))
                     {
                         if ((global::Microsoft.VisualBasic.Interaction.MsgBox(string.Concat(new string[]
                                                                 {
@@ -89,16 +90,17 @@ namespace X_StreamLoader
                     var request2 = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/update/current_version.txt"));
                     var response2 = ((global::System.Net.HttpWebResponse)request2.GetResponse());
                     var reader2 = new global::System.IO.StreamReader(response2.GetResponseStream());
-                    var html2 = reader2.ReadToEnd();
-                    if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(html2, thisVersion2, false) == 0))
+                    var html2 = reader2.ReadToEnd().Trim();
+                    reader2.Close();
+                    if ((new global::System.Version(html2).CompareTo(new global::System.Version(thisVersion2)) == 0))
                     {
                         global::Microsoft.VisualBasic.Interaction.MsgBox("Aktuelle Version ist installiert.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Kein Update vorhanden");
                     }
-                    if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(html2, thisVersion2, false) < 0))
+                    if ((new global::System.Version(html2).CompareTo(new global::System.Version(thisVersion2)) < 0))
                     {
                         global::Microsoft.VisualBasic.Interaction.MsgBox("Aktuelle Version ist installiert.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Kein Update vorhanden");
                     }
-                    if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(html2, thisVersion2, false) > 0))
+                    if ((new global::System.Version(html2).CompareTo(new global::System.Version(thisVersion2)) > 0))
                     {
                         if ((global::Microsoft.VisualBasic.Interaction.MsgBox(string.Concat(new string[]
                                                                 {

@@ -21,6 +21,16 @@ namespace X_StreamLoader.Tests
                 File.WriteAllText(Path.Combine(desk.Data, "current_version.txt"), "1.1\n");
                 Assert.Equal("A new Version is available!\r\n\r\nVersion: 1.1\r\n\r\n Download Update?", Desk.Box(() => form.btnUpdate.PerformClick(), DialogResult.No));
                 Assert.True(form.Visible);
+                File.WriteAllText(Path.Combine(desk.Data, "current_version.txt"), "1.10\n");
+                My.MySettingsProperty.Settings.thisVersion = "1.9";
+                try
+                {
+                    Assert.Contains("Version: 1.10\r\n", Desk.Box(() => form.btnUpdate.PerformClick(), DialogResult.No));
+                }
+                finally
+                {
+                    My.MySettingsProperty.Settings.thisVersion = "1.0";
+                }
             }
         }
 

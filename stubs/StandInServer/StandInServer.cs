@@ -82,7 +82,7 @@ namespace StandInServer
             }
             if (path == "/update/current_version.txt")
             {
-                return File.ReadAllText(Path.Combine(dataFolder, "current_version.txt")).Trim();
+                return File.ReadAllText(Path.Combine(dataFolder, "current_version.txt"));
             }
             if (path == "/api/mixer.php")
             {
