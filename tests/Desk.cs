@@ -64,12 +64,12 @@ namespace X_StreamLoader.Tests
             return form;
         }
 
-        /// <summary>Writes an executable script into the folder: it appends its arguments to NAME.args, then runs the rest of the script.</summary>
+        /// <summary>Writes an executable script into the folder: it appends the count of its arguments and the arguments to NAME.args, then runs the rest of the script.</summary>
         public string Script(string name, string rest = "")
         {
             string path = Path.Combine(Dir, name);
-            File.WriteAllText(path, "#!/bin/sh\necho \"$@\" >> \"" + path + ".args\"\n" + rest + "\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + path).WaitForExit();
+            File.WriteAllText(path, "#!/bin/sh\necho \"$# $@\" >> \"" + path + ".args\"\n" + rest + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
             return path;
         }
 

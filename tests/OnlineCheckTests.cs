@@ -34,7 +34,7 @@ namespace X_StreamLoader.Tests
                 Desk.Call(form, "tmrOnlineCheck_Tick", EventArgs.Empty);
                 Assert.StartsWith("Recording started:", form.lblOnlineCheckInfo.Text);
                 Assert.True(Desk.Until(() => desk.Args("engine") != ""));
-                Assert.Matches("^--config xstreamloaderrc https://www.twitch.tv/some_channel best -o " + Regex.Escape(desk.Dir + "/My_Record_") + @"[\d_-]+\.avi -f$", desk.Args("engine").Trim());
+                Assert.Matches("^7 --config xstreamloaderrc https://www.twitch.tv/some_channel best -o " + Regex.Escape(desk.Dir + "/My_Record_") + @"[\d_-]+\.avi -f$", desk.Args("engine").Trim());
                 Assert.True(form.tmrOnlineCheckRetry.Enabled && !form.tmrOnlineCheck.Enabled);
                 Desk.Call(form, "tmrOnlineCheckRetry_Tick", EventArgs.Empty);
                 Assert.Contains("Record is running: ", form.rtbOCRLog.Text);

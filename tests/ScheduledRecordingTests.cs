@@ -58,9 +58,33 @@ namespace X_StreamLoader.Tests
                 Assert.True(Desk.Until(() => File.Exists(native + ".pid") && Running(File.ReadAllText(native + ".pid").Trim(), native)));
                 string pid = File.ReadAllText(native + ".pid").Trim();
                 form.tmrGeplanteAufnahme.Enabled = true;
-                Assert.Matches("^--config xstreamloaderrc https://www.twitch.tv/some_channel best -o " + Regex.Escape(desk.Dir + "/My_Record_") + @"\d\d_\d\d_\d{4}__\d\d-\d\d-\d\d\.avi -f$", desk.Args("livestreamer.exe").Trim());
+                Assert.Matches("^7 --config xstreamloaderrc https://www.twitch.tv/some_channel best -o " + Regex.Escape(desk.Dir + "/My_Record_") + @"\d\d_\d\d_\d{4}__\d\d-\d\d-\d\d\.avi -f$", desk.Args("livestreamer.exe").Trim());
                 Assert.True(Desk.Until(() => !Running(pid, native) && My.MySettingsProperty.Settings.AufnahmeID == ""));
                 Assert.Equal("", form.tbAufnahmeID.Text);
+            }
+        }
+
+        [Theory]
+        [InlineData("Live Streamer/livestreamer.exe")]
+        [InlineData("Stream Link/streamlink.exe")]
+        public void ScheduledRecording_KeepsTheEngineAndFileNameWithSpacesWhole(string engine)
+        {
+            using (var desk = new Desk(engine: engine))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(desk.Dir, engine)));
+                desk.Script(engine);
+                var form = desk.Open();
+                form.TabControl1.SelectedTab = form.TabPage2;
+                FillSchedule(form, DateTime.Now, DateTime.Now.AddDays(1));
+                form.cbAufnahmeID.Text = "some_channel";
+                form.cbAufnahmePlattform.SelectedItem = "Twitch";
+                form.ckBoxOwnRecordFileName.Checked = true;
+                form.tbOwnRecordFileName.Text = "My Show";
+                form.tmrGeplanteAufnahme.Enabled = false;
+                form.btnAufnahmeSpeichern.PerformClick();
+                Assert.Equal("", Desk.Box(() => Desk.Call(form, "tmrGeplanteAufnahme_Tick", EventArgs.Empty)));
+                Assert.True(Desk.Until(() => desk.Args(engine) != ""));
+                Assert.StartsWith("7 --config xstreamloaderrc https://www.twitch.tv/some_channel best -o " + desk.Dir + "/My Show_", desk.Args(engine));
             }
         }
 

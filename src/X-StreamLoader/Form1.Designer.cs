@@ -306,40 +306,40 @@ namespace X_StreamLoader
 				{
 					Interaction.Shell(string.Concat(new string[]
 					{
-						exePath,
+						"\"" + exePath + "\"",
 						" --config xstreamloaderrc ",
 						rcArguments,
 						platform,
 						aufnahmeID,
 						" ",
 						quality,
-						" -o ",
+						" -o \"",
 						recordPath,
 						recordName,
 						"_",
 						dateStamp,
 						this.FileFormat,
-						" -f"
+						"\" -f"
 					}), AppWinStyle.NormalFocus, false, -1);
 				}
 				else
 				{
 					Interaction.Shell(string.Concat(new string[]
 					{
-						exePath,
+						"\"" + exePath + "\"",
 						" --config xstreamloaderrc ",
 						rcArguments,
 						platform,
 						aufnahmeID,
 						" ",
 						quality,
-						" -o ",
+						" -o \"",
 						recordPath,
 						recordName,
 						"_",
 						dateStamp,
 						this.FileFormat,
-						" -f"
+						"\" -f"
 					}), AppWinStyle.NormalFocus, false, -1);
 				}
 			}
@@ -462,20 +462,20 @@ namespace X_StreamLoader
 			{
 				Interaction.Shell(string.Concat(new string[]
 				{
-					exePath,
+					"\"" + exePath + "\"",
 					" --config xstreamloaderrc ",
 					rcArguments,
 					platform,
 					aufnahmeID,
 					" ",
 					quality,
-					" -o ",
+					" -o \"",
 					recordPath,
 					recordName,
 					"_",
 					dateStamp,
 					this.FileFormat,
-					" -f"
+					"\" -f"
 				}), AppWinStyle.NormalFocus, false, -1);
 			}
 			catch (FileNotFoundException ex)
