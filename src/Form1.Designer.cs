@@ -151,6 +151,10 @@ namespace X_StreamLoader
 
         private void btnSpielFavoritenEdit_Click(object sender, global::System.EventArgs e)
         {
+            if ((this.ListView1.FocusedItem == null))
+            {
+                return;
+            }
             var titel = this.ListView1.FocusedItem.SubItems[0].Text;
             var plattform = this.ListView1.FocusedItem.SubItems[1].Text;
             var url = this.ListView1.FocusedItem.SubItems[2].Text;
@@ -261,7 +265,7 @@ namespace X_StreamLoader
                 var spielstringstring = fcs.FocusedItem.SubItems[3].Text;
                 var process = new global::System.Diagnostics.Process();
                 process.StartInfo.FileName = pathBrowser;
-                process.StartInfo.Arguments = fcs.FocusedItem.SubItems[2].Text + spielstringstring;
+                process.StartInfo.Arguments = "\"" + EscapeQuotedArgument(fcs.FocusedItem.SubItems[2].Text + spielstringstring) + "\"";
                 try
                 {
                     process.StartInfo.WorkingDirectory = "";

@@ -91,14 +91,14 @@ namespace X_StreamLoader.Tests
                 form.tbSpielFavoritenTitel.Text = "Some Game";
                 form.btnSpielFavoritenAdd.PerformClick();
                 Assert.Empty(form.ListView1.Items);
-                form.tbSpielFavoritenString.Text = "Some%20Game";
+                form.tbSpielFavoritenString.Text = "Some Game";
                 form.btnSpielFavoritenAdd.PerformClick();
                 form.Close();
 
                 form = desk.Open();
                 form.TabControl1.SelectedTab = form.TabPage6;
                 var item = Assert.Single(form.ListView1.Items.Cast<ListViewItem>());
-                Assert.Equal(new[] { "Some Game", "Twitch", "https://www.twitch.tv/directory/game/", "Some%20Game" }, item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+                Assert.Equal(new[] { "Some Game", "Twitch", "https://www.twitch.tv/directory/game/", "Some Game" }, item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
                 item.Selected = true;
                 item.Focused = true;
                 form.btnSpielFavoritenReset.PerformClick();
@@ -107,13 +107,14 @@ namespace X_StreamLoader.Tests
                 item.Focused = true;
                 Desk.Call(form, "ListView1_Click", EventArgs.Empty, form.ListView1);
                 form.btnSpielFavoritenEdit.PerformClick();
-                Assert.Equal("Some%20Game", form.tbSpielFavoritenString.Text);
+                Assert.Equal("Some Game", form.tbSpielFavoritenString.Text);
                 Desk.Call(form, "ListView1_DoubleClick", EventArgs.Empty, form.ListView1);
-                Assert.True(Desk.Until(() => desk.Args("browser").Contains("https://www.twitch.tv/directory/game/Some%20Game")));
+                Assert.True(Desk.Until(() => desk.Args("browser").Contains("1 https://www.twitch.tv/directory/game/Some Game")));
 
                 item.Selected = true;
                 Assert.Equal("Delete selected?", Desk.Box(() => form.btnSpielFavoritenDelete.PerformClick(), DialogResult.Yes));
                 Assert.Empty(form.ListView1.Items);
+                form.btnSpielFavoritenEdit.PerformClick();
                 form.Close();
                 Assert.Empty(desk.Open().ListView1.Items);
             }
