@@ -146,11 +146,16 @@ namespace X_StreamLoader.Tests
             using (var desk = new Desk())
             {
                 var form = desk.Open();
+                form.cmd.StandardInput.WriteLine("echo from the shell");
+                Assert.True(Desk.Until(() => form.rtbLogWindow.Text.Contains("from the shell")));
                 var menu = form.rtbLogWindow.ContextMenu;
                 Assert.Equal(new[] { "Copy", "Select All", "Clear" }, menu.MenuItems.Cast<MenuItem>().Select(item => item.Text));
                 form.rtbLogWindow.Text = "a line";
                 menu.MenuItems[2].PerformClick();
                 Assert.Equal("", form.rtbLogWindow.Text);
+                string shell = form.cmd.Id.ToString();
+                form.Close();
+                Assert.True(Desk.Until(() => !ScheduledRecordingTests.Running(shell, "/bin/sh")));
             }
         }
     }

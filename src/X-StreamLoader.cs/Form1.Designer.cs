@@ -15,6 +15,11 @@ namespace X_StreamLoader
             {
                 components.Dispose();
             }
+            if (disposing && this.cmd != null)
+            {
+                this.cmd.StandardInput.Close();
+                this.cmd.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -74,10 +74,13 @@ namespace X_StreamLoader
             global::System.IO.File.WriteAllLines(file, lines);
         }
 
+        /// <summary>The command processor behind the Command Log: commands are written to its input; it ends with the form.</summary>
+        internal global::System.Diagnostics.Process cmd;
+
         /// <summary>Starts the command processor behind the Command Log; its output lines go to rtbLogWindow.</summary>
         private void StartCMD()
         {
-            var cmd = new global::System.Diagnostics.Process();
+            this.cmd = new global::System.Diagnostics.Process();
             cmd.StartInfo.FileName = global::System.Environment.GetEnvironmentVariable("ComSpec") ?? "/bin/sh";
             cmd.StartInfo.UseShellExecute = false;
             cmd.StartInfo.CreateNoWindow = true;
