@@ -372,6 +372,7 @@ namespace X_StreamLoader
                 var response = ((global::System.Net.HttpWebResponse)request.GetResponse());
                 var reader = new global::System.IO.StreamReader(response.GetResponseStream());
                 var html = reader.ReadToEnd();
+                reader.Close();
                 var regex_title = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"gametitle\\\"\\>(?<string>(.*))\\<\\/div\\>");
                 var matching_title = regex_title.Match(html).Groups["string"].ToString();
                 var regex = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"description\\\"\\>(?<string>(.*))\\<\\/div\\>");
@@ -461,6 +462,7 @@ namespace X_StreamLoader
                 var response = ((global::System.Net.HttpWebResponse)request.GetResponse());
                 var reader = new global::System.IO.StreamReader(response.GetResponseStream());
                 var html = reader.ReadToEnd();
+                reader.Close();
                 var regex_chat = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"chatid\\\"\\>(?<string>(.*))\\<\\/div\\>");
                 var matching_chat = regex_chat.Match(html).Groups["string"].ToString();
                 var pathBrowser = this.INI_ReadValueFromFile("Browser", "browser", this.tbBrowserPath.Text, ".\\config.ini");

@@ -16,6 +16,7 @@ namespace X_StreamLoader.Tests
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "xsl-" + Guid.NewGuid().ToString("N"));
         public static readonly string StartupFile = Path.Combine(Application.StartupPath, "xstreamloaderrc");
         public static readonly string GamesFile = Path.Combine(Application.StartupPath, "favorites_games.txt");
+        public static readonly string FavoritesFile = Path.Combine(Application.StartupPath, "favorites.txt");
         private readonly string oldDir = Environment.CurrentDirectory;
         private System.Net.HttpListener server;
         public readonly int Port = FreePort();
@@ -128,6 +129,7 @@ namespace X_StreamLoader.Tests
             }
             File.Delete(GamesFile);
             File.Delete(StartupFile);
+            File.Delete(FavoritesFile);
             if (server != null)
             {
                 server.Close();

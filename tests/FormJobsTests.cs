@@ -13,7 +13,7 @@ namespace X_StreamLoader.Tests
         {
             using (var desk = new Desk())
             {
-                File.WriteAllText(Path.Combine(desk.Dir, "favorites.txt"), "channel_one\nchannel_two\n");
+                File.WriteAllText(Desk.FavoritesFile, "channel_one\nchannel_two\n");
                 var form = desk.Open();
                 Assert.Equal("Record", form.TabPage2.Text);
                 Assert.Equal("very high", form.cbQualityStream.Items[0]);

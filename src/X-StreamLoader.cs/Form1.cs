@@ -909,7 +909,7 @@ namespace X_StreamLoader
 				global::System.IO.FileNotFoundException ex4 = ex;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
-            path_favoritesTXT = ".\\favorites.txt";
+            path_favoritesTXT = global::System.Windows.Forms.Application.StartupPath + "\\favorites.txt";
             try
             {
                 this.cbStreamName.Items.Clear();

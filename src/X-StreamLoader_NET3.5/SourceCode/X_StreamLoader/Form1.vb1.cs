@@ -57,6 +57,7 @@ namespace X_StreamLoader
 				response = (HttpWebResponse)http.GetResponse();
 				sr = new StreamReader(response.GetResponseStream());
 				text = sr.ReadToEnd();
+				sr.Close();
 
 				regEx_device = new Regex("\\<div id=\\\"status\\\"\\>(?<string>(.*))\\<\\/div\\>");
 				ocDevice = regEx_device.Match(text).Groups["string"].ToString();
@@ -519,7 +520,7 @@ namespace X_StreamLoader
 					lblOnlineCheckInfo.Text = "";
 					tmrOnlineCheck.Enabled = false;
 					tmrOnlineCheckRetry.Enabled = false;
-					pbOnlineCheckLoading.Visible = true;
+					pbOnlineCheckLoading.Visible = false;
 					//Controls
 					btnStartOnlineCheck.Enabled = true;
 					cbRecordNameOnlineCheck.Enabled = true;
