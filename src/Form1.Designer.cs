@@ -1,502 +1,1051 @@
-using Microsoft.VisualBasic.CompilerServices;
-
 namespace X_StreamLoader
 {
     public partial class Form1 : global::System.Windows.Forms.Form
     {
-        private void LinkLabel4_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+        private global::System.ComponentModel.IContainer components;
+
+        public Form1()
         {
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
-            {
-                global::System.Diagnostics.Process.Start("https://app-home.example/en/faq.html#favorites");
-            }
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0))
-            {
-                global::System.Diagnostics.Process.Start("https://app-home.example/faq.html#favoriten");
-            }
+            InitializeComponent();
         }
 
-        private void LinkLabel5_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+        protected override void Dispose(bool disposing)
         {
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
+            if (disposing && components != null)
             {
-                global::System.Diagnostics.Process.Start("https://app-home.example/en/faq.html#game_favorites");
+                components.Dispose();
             }
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0))
+            if (disposing && this.cmd != null)
             {
-                global::System.Diagnostics.Process.Start("https://app-home.example/faq.html#spiel_favoriten");
+                this.cmd.StandardInput.Close();
+                this.cmd.Dispose();
             }
+            base.Dispose(disposing);
         }
 
-        private void btnUpdate_Click_1(object sender, global::System.EventArgs e)
+        private void InitializeComponent()
         {
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
-            {
-                try
-                {
-                    var thisVersion = global::X_StreamLoader.My.MySettingsProperty.Settings.thisVersion;
-                    var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/update/current_version.txt"));
-                    var response = ((global::System.Net.HttpWebResponse)request.GetResponse());
-                    var reader = new global::System.IO.StreamReader(response.GetResponseStream());
-                    var html = reader.ReadToEnd().Trim();
-                    reader.Close();
-                    if ((new global::System.Version(html).CompareTo(new global::System.Version(thisVersion)) == 0))
-                    {
-                        global::Microsoft.VisualBasic.Interaction.MsgBox("Current Version is installed.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "No Update available");
-                    }
-                    if ((new global::System.Version(html).CompareTo(new global::System.Version(thisVersion)) < 0))
-                    {
-                        global::Microsoft.VisualBasic.Interaction.MsgBox("Current Version is installed.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "No Update available");
-                    }
-                    if ((new global::System.Version(html).CompareTo(new global::System.Version(thisVersion)) > 0))
-                    {
-                        if ((global::Microsoft.VisualBasic.Interaction.MsgBox(string.Concat(new string[]
-                                                                {
-                                                                    "A new Version is available!\r\n\r\nVersion: ",
-                                                                    html,
-                                                                    "\r\n\r\n Download Update?"
-                                                                }), global::Microsoft.VisualBasic.MsgBoxStyle.YesNo, null) == global::Microsoft.VisualBasic.MsgBoxResult.Yes))
-                        {
-                            try
-                            {
-                                string cmd = global::System.Environment.CurrentDirectory + "\\Updater.exe";
-                                global::System.Diagnostics.Process.Start(cmd);
-                                this.Close();
-                            }
-                            catch (global::System.Exception ex)
-                            {
-                                ProjectData.SetProjectError(ex);
-                                ProjectData.ClearProjectError();
-                            }
-                        }
-                    }
-                    if ((response != null))
-                    {
-                        ((global::System.Net.WebResponse)response).Close();
-                    }
-                }
-                catch (global::System.Exception ex3)
-                {
-                    ProjectData.SetProjectError(ex3);
-                    global::Microsoft.VisualBasic.Interaction.MsgBox("Connection to Server failed!", (global::Microsoft.VisualBasic.MsgBoxStyle.Critical | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Please check Network or Firewall");
-                    ProjectData.ClearProjectError();
-                }
-            }
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0))
-            {
-                try
-                {
-                    var thisVersion2 = global::X_StreamLoader.My.MySettingsProperty.Settings.thisVersion;
-                    var request2 = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/update/current_version.txt"));
-                    var response2 = ((global::System.Net.HttpWebResponse)request2.GetResponse());
-                    var reader2 = new global::System.IO.StreamReader(response2.GetResponseStream());
-                    var html2 = reader2.ReadToEnd().Trim();
-                    reader2.Close();
-                    if ((new global::System.Version(html2).CompareTo(new global::System.Version(thisVersion2)) == 0))
-                    {
-                        global::Microsoft.VisualBasic.Interaction.MsgBox("Aktuelle Version ist installiert.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Kein Update vorhanden");
-                    }
-                    if ((new global::System.Version(html2).CompareTo(new global::System.Version(thisVersion2)) < 0))
-                    {
-                        global::Microsoft.VisualBasic.Interaction.MsgBox("Aktuelle Version ist installiert.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Kein Update vorhanden");
-                    }
-                    if ((new global::System.Version(html2).CompareTo(new global::System.Version(thisVersion2)) > 0))
-                    {
-                        if ((global::Microsoft.VisualBasic.Interaction.MsgBox(string.Concat(new string[]
-                                                                {
-                                                                    "Eine neue Version ist verfügbar!\r\n\r\nVersion: ",
-                                                                    html2,
-                                                                    "\r\n\r\n Update runterladen?"
-                                                                }), global::Microsoft.VisualBasic.MsgBoxStyle.YesNo, null) == global::Microsoft.VisualBasic.MsgBoxResult.Yes))
-                        {
-                            string cmd2 = global::System.Environment.CurrentDirectory + "\\Updater.exe";
-                            global::System.Diagnostics.Process.Start(cmd2);
-                            this.Close();
-                        }
-                    }
-                    if ((response2 != null))
-                    {
-                        ((global::System.Net.WebResponse)response2).Close();
-                    }
-                }
-                catch (global::System.Exception ex4)
-                {
-                    ProjectData.SetProjectError(ex4);
-                    global::Microsoft.VisualBasic.Interaction.MsgBox("Verbindung zum Server fehlgeschlagen!", (global::Microsoft.VisualBasic.MsgBoxStyle.Critical | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Netzwerk oder Firewall prüfen");
-                    ProjectData.ClearProjectError();
-                }
-            }
+            this.components = new global::System.ComponentModel.Container();
+            this.TabControl1 = new global::System.Windows.Forms.TabControl();
+            this.TabPage1 = new global::System.Windows.Forms.TabPage();
+            this.TabPage2 = new global::System.Windows.Forms.TabPage();
+            this.TabPage5 = new global::System.Windows.Forms.TabPage();
+            this.TabPage6 = new global::System.Windows.Forms.TabPage();
+            this.TabPage3 = new global::System.Windows.Forms.TabPage();
+            this.TabPage4 = new global::System.Windows.Forms.TabPage();
+            this.TabPage7 = new global::System.Windows.Forms.TabPage();
+            this.Label29 = new global::System.Windows.Forms.Label();
+            this.rtbLogWindow = new global::System.Windows.Forms.RichTextBox();
+            this.Label1 = new global::System.Windows.Forms.Label();
+            this.cbStreamName = new global::System.Windows.Forms.ComboBox();
+            this.btnStarFavoritsStream = new global::System.Windows.Forms.Button();
+            this.LinkLabel3 = new global::System.Windows.Forms.LinkLabel();
+            this.Label7 = new global::System.Windows.Forms.Label();
+            this.cbStreamLocation = new global::System.Windows.Forms.ComboBox();
+            this.ckBoxCustomSourceStream = new global::System.Windows.Forms.CheckBox();
+            this.Label3 = new global::System.Windows.Forms.Label();
+            this.cbQualityStream = new global::System.Windows.Forms.ComboBox();
+            this.btnMixerChat = new global::System.Windows.Forms.Button();
+            this.lblSpielTitel = new global::System.Windows.Forms.Label();
+            this.lblBeschreibung = new global::System.Windows.Forms.Label();
+            this.lblViewer = new global::System.Windows.Forms.Label();
+            this.Label2 = new global::System.Windows.Forms.Label();
+            this.cbRecordName = new global::System.Windows.Forms.ComboBox();
+            this.btnStarFavoritsRecord = new global::System.Windows.Forms.Button();
+            this.LinkLabel6 = new global::System.Windows.Forms.LinkLabel();
+            this.Label8 = new global::System.Windows.Forms.Label();
+            this.cbRecordLocation = new global::System.Windows.Forms.ComboBox();
+            this.ckBoxCustomSourceRecord = new global::System.Windows.Forms.CheckBox();
+            this.Label4 = new global::System.Windows.Forms.Label();
+            this.cbQualityRecord = new global::System.Windows.Forms.ComboBox();
+            this.cbYoutubeDLQualityRecord = new global::System.Windows.Forms.ComboBox();
+            this.ckBoxOwnRecordFileName = new global::System.Windows.Forms.CheckBox();
+            this.tbOwnRecordFileName = new global::System.Windows.Forms.TextBox();
+            this.Label21 = new global::System.Windows.Forms.Label();
+            this.cbAufnahmeID = new global::System.Windows.Forms.ComboBox();
+            this.cbAufnahmePlattform = new global::System.Windows.Forms.ComboBox();
+            this.ckBoxGeplanteAufnahme = new global::System.Windows.Forms.CheckBox();
+            this.Label36 = new global::System.Windows.Forms.Label();
+            this.cbQualityAufnahme = new global::System.Windows.Forms.ComboBox();
+            this.Label22 = new global::System.Windows.Forms.Label();
+            this.Label26 = new global::System.Windows.Forms.Label();
+            this.Label23 = new global::System.Windows.Forms.Label();
+            this.Label25 = new global::System.Windows.Forms.Label();
+            this.Label24 = new global::System.Windows.Forms.Label();
+            this.Label35 = new global::System.Windows.Forms.Label();
+            this.Label31 = new global::System.Windows.Forms.Label();
+            this.Label34 = new global::System.Windows.Forms.Label();
+            this.Label32 = new global::System.Windows.Forms.Label();
+            this.Label33 = new global::System.Windows.Forms.Label();
+            this.Label27 = new global::System.Windows.Forms.Label();
+            this.Label28 = new global::System.Windows.Forms.Label();
+            this.tbRecordTag = new global::System.Windows.Forms.TextBox();
+            this.tbRecordMonat = new global::System.Windows.Forms.TextBox();
+            this.tbRecordJahr = new global::System.Windows.Forms.TextBox();
+            this.tbRecordStunde = new global::System.Windows.Forms.TextBox();
+            this.tbRecordMinute = new global::System.Windows.Forms.TextBox();
+            this.tbRecordTagEnde = new global::System.Windows.Forms.TextBox();
+            this.tbRecordMonatEnde = new global::System.Windows.Forms.TextBox();
+            this.tbRecordJahrEnde = new global::System.Windows.Forms.TextBox();
+            this.tbRecordStundeEnde = new global::System.Windows.Forms.TextBox();
+            this.tbRecordMinuteEnde = new global::System.Windows.Forms.TextBox();
+            this.btnAufnahmeSpeichern = new global::System.Windows.Forms.Button();
+            this.btnAufnahmeLöschen = new global::System.Windows.Forms.Button();
+            this.tbAufnahmeDatum = new global::System.Windows.Forms.TextBox();
+            this.tbAufnahmeID = new global::System.Windows.Forms.TextBox();
+            this.tbAufnahmePlattform = new global::System.Windows.Forms.TextBox();
+            this.tbAufnahmeQualität = new global::System.Windows.Forms.TextBox();
+            this.Label10 = new global::System.Windows.Forms.Label();
+            this.LinkLabel4 = new global::System.Windows.Forms.LinkLabel();
+            this.lbUserFavoritesList = new global::System.Windows.Forms.ListBox();
+            this.btnAddUserFavorits = new global::System.Windows.Forms.Button();
+            this.btnDeleteFavorits = new global::System.Windows.Forms.Button();
+            this.btnResetSelectedFavorits = new global::System.Windows.Forms.Button();
+            this.ListView1 = new global::System.Windows.Forms.ListView();
+            this.Label15 = new global::System.Windows.Forms.Label();
+            this.tbSpielFavoritenTitel = new global::System.Windows.Forms.TextBox();
+            this.Label17 = new global::System.Windows.Forms.Label();
+            this.cbSpielFavoritenPlattform = new global::System.Windows.Forms.ComboBox();
+            this.Label16 = new global::System.Windows.Forms.Label();
+            this.tbSpielFavoritenUrl = new global::System.Windows.Forms.TextBox();
+            this.Label18 = new global::System.Windows.Forms.Label();
+            this.tbSpielFavoritenString = new global::System.Windows.Forms.TextBox();
+            this.btnSpielFavoritenAdd = new global::System.Windows.Forms.Button();
+            this.btnSpielFavoritenEdit = new global::System.Windows.Forms.Button();
+            this.btnSpielFavoritenDelete = new global::System.Windows.Forms.Button();
+            this.btnSpielFavoritenReset = new global::System.Windows.Forms.Button();
+            this.Button2 = new global::System.Windows.Forms.Button();
+            this.LinkLabel5 = new global::System.Windows.Forms.LinkLabel();
+            this.Label5 = new global::System.Windows.Forms.Label();
+            this.Label9 = new global::System.Windows.Forms.Label();
+            this.tbVideoPlayerPath = new global::System.Windows.Forms.TextBox();
+            this.btnAddVideoPlayerPath = new global::System.Windows.Forms.Button();
+            this.Label13 = new global::System.Windows.Forms.Label();
+            this.tbrtmpdumpPath = new global::System.Windows.Forms.TextBox();
+            this.btnAddrtmpdumpPath = new global::System.Windows.Forms.Button();
+            this.Label12 = new global::System.Windows.Forms.Label();
+            this.tbLivestreamerPath = new global::System.Windows.Forms.TextBox();
+            this.btnAddLivestreamerPath = new global::System.Windows.Forms.Button();
+            this.Label11 = new global::System.Windows.Forms.Label();
+            this.tbBrowserPath = new global::System.Windows.Forms.TextBox();
+            this.btnAddBrowserPath = new global::System.Windows.Forms.Button();
+            this.Label19 = new global::System.Windows.Forms.Label();
+            this.tbSaveRecordPath = new global::System.Windows.Forms.TextBox();
+            this.btnSaveRecordPath = new global::System.Windows.Forms.Button();
+            this.Label30 = new global::System.Windows.Forms.Label();
+            this.tbYoutubeDLPath = new global::System.Windows.Forms.TextBox();
+            this.ckBoxUseYoutubeDL = new global::System.Windows.Forms.CheckBox();
+            this.ckBoxLoadlivestreamerrc = new global::System.Windows.Forms.CheckBox();
+            this.ckBoxsetForeground = new global::System.Windows.Forms.CheckBox();
+            this.Label20 = new global::System.Windows.Forms.Label();
+            this.cbLanguage = new global::System.Windows.Forms.ComboBox();
+            this.Label6 = new global::System.Windows.Forms.Label();
+            this.Label14 = new global::System.Windows.Forms.Label();
+            this.LinkLabel1 = new global::System.Windows.Forms.LinkLabel();
+            this.btnUpdate = new global::System.Windows.Forms.Button();
+            this.lblOnlineCheck1 = new global::System.Windows.Forms.Label();
+            this.cbRecordNameOnlineCheck = new global::System.Windows.Forms.ComboBox();
+            this.lblOnlineCheck2 = new global::System.Windows.Forms.Label();
+            this.cbAufnahmePlattformOnlineCheck = new global::System.Windows.Forms.ComboBox();
+            this.lblOnlineCheck3 = new global::System.Windows.Forms.Label();
+            this.cbQualityAufnahmeOnlineCheck = new global::System.Windows.Forms.ComboBox();
+            this.lblOnlineCheck4 = new global::System.Windows.Forms.Label();
+            this.tbOnlineCheckKey = new global::System.Windows.Forms.TextBox();
+            this.ckBoxOnlineCheckFileName = new global::System.Windows.Forms.CheckBox();
+            this.tbOCRFileName = new global::System.Windows.Forms.TextBox();
+            this.btnStartOnlineCheck = new global::System.Windows.Forms.Button();
+            this.Button1 = new global::System.Windows.Forms.Button();
+            this.pbOnlineCheckLoading = new global::System.Windows.Forms.PictureBox();
+            this.lblOnlineCheckInfo = new global::System.Windows.Forms.Label();
+            this.lblOnlineCheckInfo2 = new global::System.Windows.Forms.Label();
+            this.lblOnlineCheck_z1 = new global::System.Windows.Forms.Label();
+            this.lblOnlineCheck_z2 = new global::System.Windows.Forms.Label();
+            this.lblOnlineCheck_z3 = new global::System.Windows.Forms.LinkLabel();
+            this.lblOnlineCheck_z4 = new global::System.Windows.Forms.Label();
+            this.rtbOCRLog = new global::System.Windows.Forms.RichTextBox();
+            this.Titel = new global::System.Windows.Forms.ColumnHeader();
+            this.Plattform = new global::System.Windows.Forms.ColumnHeader();
+            this.ColumnHeader3 = new global::System.Windows.Forms.ColumnHeader();
+            this.ColumnHeader4 = new global::System.Windows.Forms.ColumnHeader();
+            this.ToolTip = new global::System.Windows.Forms.ToolTip(this.components);
+            this.tmrOnlineCheck = new global::System.Windows.Forms.Timer(this.components);
+            this.tmrOnlineCheckRetry = new global::System.Windows.Forms.Timer(this.components);
+            this.tmrGeplanteAufnahme = new global::System.Windows.Forms.Timer(this.components);
+            this.TabControl1.SuspendLayout();
+            this.TabPage1.SuspendLayout();
+            this.TabPage2.SuspendLayout();
+            this.TabPage5.SuspendLayout();
+            this.TabPage6.SuspendLayout();
+            this.TabPage3.SuspendLayout();
+            this.TabPage4.SuspendLayout();
+            this.TabPage7.SuspendLayout();
+            this.SuspendLayout();
+            this.TabControl1.Controls.Add(this.TabPage1);
+            this.TabControl1.Controls.Add(this.TabPage2);
+            this.TabControl1.Controls.Add(this.TabPage5);
+            this.TabControl1.Controls.Add(this.TabPage6);
+            this.TabControl1.Controls.Add(this.TabPage3);
+            this.TabControl1.Controls.Add(this.TabPage4);
+            this.TabControl1.Controls.Add(this.TabPage7);
+            this.TabControl1.Location = new global::System.Drawing.Point(12, 12);
+            this.TabControl1.Name = "TabControl1";
+            this.TabControl1.Size = new global::System.Drawing.Size(610, 420);
+            this.TabPage1.Controls.Add(this.Label1);
+            this.TabPage1.Controls.Add(this.cbStreamName);
+            this.TabPage1.Controls.Add(this.btnStarFavoritsStream);
+            this.TabPage1.Controls.Add(this.LinkLabel3);
+            this.TabPage1.Controls.Add(this.Label7);
+            this.TabPage1.Controls.Add(this.cbStreamLocation);
+            this.TabPage1.Controls.Add(this.ckBoxCustomSourceStream);
+            this.TabPage1.Controls.Add(this.Label3);
+            this.TabPage1.Controls.Add(this.cbQualityStream);
+            this.TabPage1.Controls.Add(this.btnMixerChat);
+            this.TabPage1.Controls.Add(this.lblSpielTitel);
+            this.TabPage1.Controls.Add(this.lblBeschreibung);
+            this.TabPage1.Controls.Add(this.lblViewer);
+            this.TabPage1.Name = "TabPage1";
+            this.TabPage1.Text = "Stream";
+            this.TabPage2.Controls.Add(this.Label2);
+            this.TabPage2.Controls.Add(this.cbRecordName);
+            this.TabPage2.Controls.Add(this.btnStarFavoritsRecord);
+            this.TabPage2.Controls.Add(this.LinkLabel6);
+            this.TabPage2.Controls.Add(this.Label8);
+            this.TabPage2.Controls.Add(this.cbRecordLocation);
+            this.TabPage2.Controls.Add(this.ckBoxCustomSourceRecord);
+            this.TabPage2.Controls.Add(this.Label4);
+            this.TabPage2.Controls.Add(this.cbQualityRecord);
+            this.TabPage2.Controls.Add(this.cbYoutubeDLQualityRecord);
+            this.TabPage2.Controls.Add(this.ckBoxOwnRecordFileName);
+            this.TabPage2.Controls.Add(this.tbOwnRecordFileName);
+            this.TabPage2.Controls.Add(this.Label21);
+            this.TabPage2.Controls.Add(this.cbAufnahmeID);
+            this.TabPage2.Controls.Add(this.cbAufnahmePlattform);
+            this.TabPage2.Controls.Add(this.ckBoxGeplanteAufnahme);
+            this.TabPage2.Controls.Add(this.Label36);
+            this.TabPage2.Controls.Add(this.cbQualityAufnahme);
+            this.TabPage2.Controls.Add(this.Label22);
+            this.TabPage2.Controls.Add(this.Label26);
+            this.TabPage2.Controls.Add(this.Label23);
+            this.TabPage2.Controls.Add(this.Label25);
+            this.TabPage2.Controls.Add(this.Label24);
+            this.TabPage2.Controls.Add(this.Label35);
+            this.TabPage2.Controls.Add(this.Label31);
+            this.TabPage2.Controls.Add(this.Label34);
+            this.TabPage2.Controls.Add(this.Label32);
+            this.TabPage2.Controls.Add(this.Label33);
+            this.TabPage2.Controls.Add(this.Label27);
+            this.TabPage2.Controls.Add(this.Label28);
+            this.TabPage2.Controls.Add(this.tbRecordTag);
+            this.TabPage2.Controls.Add(this.tbRecordMonat);
+            this.TabPage2.Controls.Add(this.tbRecordJahr);
+            this.TabPage2.Controls.Add(this.tbRecordStunde);
+            this.TabPage2.Controls.Add(this.tbRecordMinute);
+            this.TabPage2.Controls.Add(this.tbRecordTagEnde);
+            this.TabPage2.Controls.Add(this.tbRecordMonatEnde);
+            this.TabPage2.Controls.Add(this.tbRecordJahrEnde);
+            this.TabPage2.Controls.Add(this.tbRecordStundeEnde);
+            this.TabPage2.Controls.Add(this.tbRecordMinuteEnde);
+            this.TabPage2.Controls.Add(this.btnAufnahmeSpeichern);
+            this.TabPage2.Controls.Add(this.btnAufnahmeLöschen);
+            this.TabPage2.Controls.Add(this.tbAufnahmeDatum);
+            this.TabPage2.Controls.Add(this.tbAufnahmeID);
+            this.TabPage2.Controls.Add(this.tbAufnahmePlattform);
+            this.TabPage2.Controls.Add(this.tbAufnahmeQualität);
+            this.TabPage2.Name = "TabPage2";
+            this.TabPage2.Text = "Record";
+            this.TabPage5.Controls.Add(this.Label10);
+            this.TabPage5.Controls.Add(this.LinkLabel4);
+            this.TabPage5.Controls.Add(this.lbUserFavoritesList);
+            this.TabPage5.Controls.Add(this.btnAddUserFavorits);
+            this.TabPage5.Controls.Add(this.btnDeleteFavorits);
+            this.TabPage5.Controls.Add(this.btnResetSelectedFavorits);
+            this.TabPage5.Name = "TabPage5";
+            this.TabPage5.Text = "Favorites";
+            this.TabPage6.Controls.Add(this.ListView1);
+            this.TabPage6.Controls.Add(this.Label15);
+            this.TabPage6.Controls.Add(this.tbSpielFavoritenTitel);
+            this.TabPage6.Controls.Add(this.Label17);
+            this.TabPage6.Controls.Add(this.cbSpielFavoritenPlattform);
+            this.TabPage6.Controls.Add(this.Label16);
+            this.TabPage6.Controls.Add(this.tbSpielFavoritenUrl);
+            this.TabPage6.Controls.Add(this.Label18);
+            this.TabPage6.Controls.Add(this.tbSpielFavoritenString);
+            this.TabPage6.Controls.Add(this.btnSpielFavoritenAdd);
+            this.TabPage6.Controls.Add(this.btnSpielFavoritenEdit);
+            this.TabPage6.Controls.Add(this.btnSpielFavoritenDelete);
+            this.TabPage6.Controls.Add(this.btnSpielFavoritenReset);
+            this.TabPage6.Controls.Add(this.Button2);
+            this.TabPage6.Controls.Add(this.LinkLabel5);
+            this.TabPage6.Name = "TabPage6";
+            this.TabPage6.Text = "My Games";
+            this.TabPage3.Controls.Add(this.Label5);
+            this.TabPage3.Controls.Add(this.Label9);
+            this.TabPage3.Controls.Add(this.tbVideoPlayerPath);
+            this.TabPage3.Controls.Add(this.btnAddVideoPlayerPath);
+            this.TabPage3.Controls.Add(this.Label13);
+            this.TabPage3.Controls.Add(this.tbrtmpdumpPath);
+            this.TabPage3.Controls.Add(this.btnAddrtmpdumpPath);
+            this.TabPage3.Controls.Add(this.Label12);
+            this.TabPage3.Controls.Add(this.tbLivestreamerPath);
+            this.TabPage3.Controls.Add(this.btnAddLivestreamerPath);
+            this.TabPage3.Controls.Add(this.Label11);
+            this.TabPage3.Controls.Add(this.tbBrowserPath);
+            this.TabPage3.Controls.Add(this.btnAddBrowserPath);
+            this.TabPage3.Controls.Add(this.Label19);
+            this.TabPage3.Controls.Add(this.tbSaveRecordPath);
+            this.TabPage3.Controls.Add(this.btnSaveRecordPath);
+            this.TabPage3.Controls.Add(this.Label30);
+            this.TabPage3.Controls.Add(this.tbYoutubeDLPath);
+            this.TabPage3.Controls.Add(this.ckBoxUseYoutubeDL);
+            this.TabPage3.Controls.Add(this.ckBoxLoadlivestreamerrc);
+            this.TabPage3.Controls.Add(this.ckBoxsetForeground);
+            this.TabPage3.Controls.Add(this.Label20);
+            this.TabPage3.Controls.Add(this.cbLanguage);
+            this.TabPage3.Name = "TabPage3";
+            this.TabPage3.Text = "Settings";
+            this.TabPage4.Controls.Add(this.Label6);
+            this.TabPage4.Controls.Add(this.Label14);
+            this.TabPage4.Controls.Add(this.LinkLabel1);
+            this.TabPage4.Controls.Add(this.btnUpdate);
+            this.TabPage4.Name = "TabPage4";
+            this.TabPage4.Text = "Help";
+            this.TabPage7.Controls.Add(this.lblOnlineCheck1);
+            this.TabPage7.Controls.Add(this.cbRecordNameOnlineCheck);
+            this.TabPage7.Controls.Add(this.lblOnlineCheck2);
+            this.TabPage7.Controls.Add(this.cbAufnahmePlattformOnlineCheck);
+            this.TabPage7.Controls.Add(this.lblOnlineCheck3);
+            this.TabPage7.Controls.Add(this.cbQualityAufnahmeOnlineCheck);
+            this.TabPage7.Controls.Add(this.lblOnlineCheck4);
+            this.TabPage7.Controls.Add(this.tbOnlineCheckKey);
+            this.TabPage7.Controls.Add(this.ckBoxOnlineCheckFileName);
+            this.TabPage7.Controls.Add(this.tbOCRFileName);
+            this.TabPage7.Controls.Add(this.btnStartOnlineCheck);
+            this.TabPage7.Controls.Add(this.Button1);
+            this.TabPage7.Controls.Add(this.pbOnlineCheckLoading);
+            this.TabPage7.Controls.Add(this.lblOnlineCheckInfo);
+            this.TabPage7.Controls.Add(this.lblOnlineCheckInfo2);
+            this.TabPage7.Controls.Add(this.lblOnlineCheck_z1);
+            this.TabPage7.Controls.Add(this.lblOnlineCheck_z2);
+            this.TabPage7.Controls.Add(this.lblOnlineCheck_z3);
+            this.TabPage7.Controls.Add(this.lblOnlineCheck_z4);
+            this.TabPage7.Controls.Add(this.rtbOCRLog);
+            this.TabPage7.Name = "TabPage7";
+            this.TabPage7.Text = "Online Check";
+            this.Label29.Location = new global::System.Drawing.Point(12, 438);
+            this.Label29.Name = "Label29";
+            this.Label29.Size = new global::System.Drawing.Size(200, 18);
+            this.Label29.Text = "Command Log:";
+            this.rtbLogWindow.Location = new global::System.Drawing.Point(12, 458);
+            this.rtbLogWindow.Name = "rtbLogWindow";
+            this.rtbLogWindow.Size = new global::System.Drawing.Size(610, 70);
+            this.rtbLogWindow.ReadOnly = true;
+            this.Label1.Location = new global::System.Drawing.Point(10, 15);
+            this.Label1.Name = "Label1";
+            this.Label1.Size = new global::System.Drawing.Size(120, 18);
+            this.Label1.Text = "Enter ID:";
+            this.cbStreamName.Location = new global::System.Drawing.Point(140, 12);
+            this.cbStreamName.Name = "cbStreamName";
+            this.cbStreamName.Size = new global::System.Drawing.Size(300, 21);
+            this.btnStarFavoritsStream.Location = new global::System.Drawing.Point(450, 11);
+            this.btnStarFavoritsStream.Name = "btnStarFavoritsStream";
+            this.btnStarFavoritsStream.Size = new global::System.Drawing.Size(30, 23);
+            this.btnStarFavoritsStream.Text = "*";
+            this.LinkLabel3.Location = new global::System.Drawing.Point(490, 15);
+            this.LinkLabel3.Name = "LinkLabel3";
+            this.LinkLabel3.Size = new global::System.Drawing.Size(20, 18);
+            this.LinkLabel3.Text = "?";
+            this.Label7.Location = new global::System.Drawing.Point(10, 45);
+            this.Label7.Name = "Label7";
+            this.Label7.Size = new global::System.Drawing.Size(120, 18);
+            this.Label7.Text = "Choose Source:";
+            this.cbStreamLocation.Location = new global::System.Drawing.Point(140, 42);
+            this.cbStreamLocation.Name = "cbStreamLocation";
+            this.cbStreamLocation.Size = new global::System.Drawing.Size(200, 21);
+            this.cbStreamLocation.Items.AddRange(new object[] { "Dailymotion", "Games.Dailymotion", "Mixer", "MLG.tv", "Smashcast", "Twitch", "Youtube" });
+            this.ckBoxCustomSourceStream.Location = new global::System.Drawing.Point(350, 42);
+            this.ckBoxCustomSourceStream.Name = "ckBoxCustomSourceStream";
+            this.ckBoxCustomSourceStream.Size = new global::System.Drawing.Size(150, 21);
+            this.ckBoxCustomSourceStream.Text = "other Source";
+            this.Label3.Location = new global::System.Drawing.Point(10, 75);
+            this.Label3.Name = "Label3";
+            this.Label3.Size = new global::System.Drawing.Size(120, 18);
+            this.Label3.Text = "Quality:";
+            this.cbQualityStream.Location = new global::System.Drawing.Point(140, 72);
+            this.cbQualityStream.Name = "cbQualityStream";
+            this.cbQualityStream.Size = new global::System.Drawing.Size(200, 21);
+            this.cbQualityStream.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.btnMixerChat.Location = new global::System.Drawing.Point(350, 71);
+            this.btnMixerChat.Name = "btnMixerChat";
+            this.btnMixerChat.Size = new global::System.Drawing.Size(90, 23);
+            this.btnMixerChat.Text = "Chat";
+            this.lblSpielTitel.Location = new global::System.Drawing.Point(10, 110);
+            this.lblSpielTitel.Name = "lblSpielTitel";
+            this.lblSpielTitel.Size = new global::System.Drawing.Size(580, 18);
+            this.lblSpielTitel.Text = "";
+            this.lblBeschreibung.Location = new global::System.Drawing.Point(10, 135);
+            this.lblBeschreibung.Name = "lblBeschreibung";
+            this.lblBeschreibung.Size = new global::System.Drawing.Size(580, 36);
+            this.lblBeschreibung.Text = "";
+            this.lblViewer.Location = new global::System.Drawing.Point(10, 175);
+            this.lblViewer.Name = "lblViewer";
+            this.lblViewer.Size = new global::System.Drawing.Size(580, 18);
+            this.lblViewer.Text = "";
+            this.Label2.Location = new global::System.Drawing.Point(10, 15);
+            this.Label2.Name = "Label2";
+            this.Label2.Size = new global::System.Drawing.Size(120, 18);
+            this.Label2.Text = "Enter ID:";
+            this.cbRecordName.Location = new global::System.Drawing.Point(140, 12);
+            this.cbRecordName.Name = "cbRecordName";
+            this.cbRecordName.Size = new global::System.Drawing.Size(300, 21);
+            this.btnStarFavoritsRecord.Location = new global::System.Drawing.Point(450, 11);
+            this.btnStarFavoritsRecord.Name = "btnStarFavoritsRecord";
+            this.btnStarFavoritsRecord.Size = new global::System.Drawing.Size(30, 23);
+            this.btnStarFavoritsRecord.Text = "*";
+            this.LinkLabel6.Location = new global::System.Drawing.Point(490, 15);
+            this.LinkLabel6.Name = "LinkLabel6";
+            this.LinkLabel6.Size = new global::System.Drawing.Size(20, 18);
+            this.LinkLabel6.Text = "?";
+            this.Label8.Location = new global::System.Drawing.Point(10, 45);
+            this.Label8.Name = "Label8";
+            this.Label8.Size = new global::System.Drawing.Size(120, 18);
+            this.Label8.Text = "Choose Source:";
+            this.cbRecordLocation.Location = new global::System.Drawing.Point(140, 42);
+            this.cbRecordLocation.Name = "cbRecordLocation";
+            this.cbRecordLocation.Size = new global::System.Drawing.Size(200, 21);
+            this.cbRecordLocation.Items.AddRange(new object[] { "Dailymotion", "Games.Dailymotion", "Mixer", "MLG.tv", "Smashcast", "Twitch", "Youtube" });
+            this.ckBoxCustomSourceRecord.Location = new global::System.Drawing.Point(350, 42);
+            this.ckBoxCustomSourceRecord.Name = "ckBoxCustomSourceRecord";
+            this.ckBoxCustomSourceRecord.Size = new global::System.Drawing.Size(150, 21);
+            this.ckBoxCustomSourceRecord.Text = "other Source";
+            this.Label4.Location = new global::System.Drawing.Point(10, 75);
+            this.Label4.Name = "Label4";
+            this.Label4.Size = new global::System.Drawing.Size(120, 18);
+            this.Label4.Text = "Quality:";
+            this.cbQualityRecord.Location = new global::System.Drawing.Point(140, 72);
+            this.cbQualityRecord.Name = "cbQualityRecord";
+            this.cbQualityRecord.Size = new global::System.Drawing.Size(200, 21);
+            this.cbQualityRecord.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbYoutubeDLQualityRecord.Location = new global::System.Drawing.Point(140, 72);
+            this.cbYoutubeDLQualityRecord.Name = "cbYoutubeDLQualityRecord";
+            this.cbYoutubeDLQualityRecord.Size = new global::System.Drawing.Size(200, 21);
+            this.cbYoutubeDLQualityRecord.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbYoutubeDLQualityRecord.Visible = false;
+            this.cbYoutubeDLQualityRecord.Items.AddRange(new object[] { "best", "worst", "bestvideo+bestaudio", "bestaudio" });
+            this.ckBoxOwnRecordFileName.Location = new global::System.Drawing.Point(350, 72);
+            this.ckBoxOwnRecordFileName.Name = "ckBoxOwnRecordFileName";
+            this.ckBoxOwnRecordFileName.Size = new global::System.Drawing.Size(100, 21);
+            this.ckBoxOwnRecordFileName.Text = "File Name:";
+            this.tbOwnRecordFileName.Location = new global::System.Drawing.Point(450, 72);
+            this.tbOwnRecordFileName.Name = "tbOwnRecordFileName";
+            this.tbOwnRecordFileName.Size = new global::System.Drawing.Size(140, 20);
+            this.Label21.Location = new global::System.Drawing.Point(10, 110);
+            this.Label21.Name = "Label21";
+            this.Label21.Size = new global::System.Drawing.Size(200, 18);
+            this.Label21.Text = "Scheduled Record:";
+            this.cbAufnahmeID.Location = new global::System.Drawing.Point(10, 132);
+            this.cbAufnahmeID.Name = "cbAufnahmeID";
+            this.cbAufnahmeID.Size = new global::System.Drawing.Size(200, 21);
+            this.cbAufnahmePlattform.Location = new global::System.Drawing.Point(220, 132);
+            this.cbAufnahmePlattform.Name = "cbAufnahmePlattform";
+            this.cbAufnahmePlattform.Size = new global::System.Drawing.Size(140, 21);
+            this.cbAufnahmePlattform.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ckBoxGeplanteAufnahme.Location = new global::System.Drawing.Point(370, 132);
+            this.ckBoxGeplanteAufnahme.Name = "ckBoxGeplanteAufnahme";
+            this.ckBoxGeplanteAufnahme.Size = new global::System.Drawing.Size(110, 21);
+            this.ckBoxGeplanteAufnahme.Text = "other Source";
+            this.Label36.Location = new global::System.Drawing.Point(10, 162);
+            this.Label36.Name = "Label36";
+            this.Label36.Size = new global::System.Drawing.Size(60, 18);
+            this.Label36.Text = "Quality:";
+            this.cbQualityAufnahme.Location = new global::System.Drawing.Point(80, 159);
+            this.cbQualityAufnahme.Name = "cbQualityAufnahme";
+            this.cbQualityAufnahme.Size = new global::System.Drawing.Size(130, 21);
+            this.cbQualityAufnahme.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.Label22.Location = new global::System.Drawing.Point(80, 188);
+            this.Label22.Name = "Label22";
+            this.Label22.Size = new global::System.Drawing.Size(50, 16);
+            this.Label22.Text = "Day";
+            this.Label26.Location = new global::System.Drawing.Point(135, 188);
+            this.Label26.Name = "Label26";
+            this.Label26.Size = new global::System.Drawing.Size(50, 16);
+            this.Label26.Text = "Month";
+            this.Label23.Location = new global::System.Drawing.Point(190, 188);
+            this.Label23.Name = "Label23";
+            this.Label23.Size = new global::System.Drawing.Size(50, 16);
+            this.Label23.Text = "Year";
+            this.Label25.Location = new global::System.Drawing.Point(245, 188);
+            this.Label25.Name = "Label25";
+            this.Label25.Size = new global::System.Drawing.Size(50, 16);
+            this.Label25.Text = " Hour";
+            this.Label24.Location = new global::System.Drawing.Point(300, 188);
+            this.Label24.Name = "Label24";
+            this.Label24.Size = new global::System.Drawing.Size(50, 16);
+            this.Label24.Text = "Minute";
+            this.Label35.Location = new global::System.Drawing.Point(80, 236);
+            this.Label35.Name = "Label35";
+            this.Label35.Size = new global::System.Drawing.Size(50, 16);
+            this.Label35.Text = "Day";
+            this.Label31.Location = new global::System.Drawing.Point(135, 236);
+            this.Label31.Name = "Label31";
+            this.Label31.Size = new global::System.Drawing.Size(50, 16);
+            this.Label31.Text = "Month";
+            this.Label34.Location = new global::System.Drawing.Point(190, 236);
+            this.Label34.Name = "Label34";
+            this.Label34.Size = new global::System.Drawing.Size(50, 16);
+            this.Label34.Text = "Year";
+            this.Label32.Location = new global::System.Drawing.Point(245, 236);
+            this.Label32.Name = "Label32";
+            this.Label32.Size = new global::System.Drawing.Size(50, 16);
+            this.Label32.Text = " Hour";
+            this.Label33.Location = new global::System.Drawing.Point(300, 236);
+            this.Label33.Name = "Label33";
+            this.Label33.Size = new global::System.Drawing.Size(50, 16);
+            this.Label33.Text = "Minute";
+            this.Label27.Location = new global::System.Drawing.Point(10, 207);
+            this.Label27.Name = "Label27";
+            this.Label27.Size = new global::System.Drawing.Size(65, 18);
+            this.Label27.Text = "Start:";
+            this.Label28.Location = new global::System.Drawing.Point(10, 255);
+            this.Label28.Name = "Label28";
+            this.Label28.Size = new global::System.Drawing.Size(65, 18);
+            this.Label28.Text = "End:";
+            this.tbRecordTag.Location = new global::System.Drawing.Point(80, 205);
+            this.tbRecordTag.Name = "tbRecordTag";
+            this.tbRecordTag.Size = new global::System.Drawing.Size(45, 20);
+            this.tbRecordMonat.Location = new global::System.Drawing.Point(135, 205);
+            this.tbRecordMonat.Name = "tbRecordMonat";
+            this.tbRecordMonat.Size = new global::System.Drawing.Size(45, 20);
+            this.tbRecordJahr.Location = new global::System.Drawing.Point(190, 205);
+            this.tbRecordJahr.Name = "tbRecordJahr";
+            this.tbRecordJahr.Size = new global::System.Drawing.Size(45, 20);
+            this.tbRecordStunde.Location = new global::System.Drawing.Point(245, 205);
+            this.tbRecordStunde.Name = "tbRecordStunde";
+            this.tbRecordStunde.Size = new global::System.Drawing.Size(45, 20);
+            this.tbRecordMinute.Location = new global::System.Drawing.Point(300, 205);
+            this.tbRecordMinute.Name = "tbRecordMinute";
+            this.tbRecordMinute.Size = new global::System.Drawing.Size(45, 20);
+            this.tbRecordTagEnde.Location = new global::System.Drawing.Point(80, 253);
+            this.tbRecordTagEnde.Name = "tbRecordTagEnde";
+            this.tbRecordTagEnde.Size = new global::System.Drawing.Size(45, 20);
+            this.tbRecordMonatEnde.Location = new global::System.Drawing.Point(135, 253);
+            this.tbRecordMonatEnde.Name = "tbRecordMonatEnde";
+            this.tbRecordMonatEnde.Size = new global::System.Drawing.Size(45, 20);
+            this.tbRecordJahrEnde.Location = new global::System.Drawing.Point(190, 253);
+            this.tbRecordJahrEnde.Name = "tbRecordJahrEnde";
+            this.tbRecordJahrEnde.Size = new global::System.Drawing.Size(45, 20);
+            this.tbRecordStundeEnde.Location = new global::System.Drawing.Point(245, 253);
+            this.tbRecordStundeEnde.Name = "tbRecordStundeEnde";
+            this.tbRecordStundeEnde.Size = new global::System.Drawing.Size(45, 20);
+            this.tbRecordMinuteEnde.Location = new global::System.Drawing.Point(300, 253);
+            this.tbRecordMinuteEnde.Name = "tbRecordMinuteEnde";
+            this.tbRecordMinuteEnde.Size = new global::System.Drawing.Size(45, 20);
+            this.btnAufnahmeSpeichern.Location = new global::System.Drawing.Point(10, 285);
+            this.btnAufnahmeSpeichern.Name = "btnAufnahmeSpeichern";
+            this.btnAufnahmeSpeichern.Size = new global::System.Drawing.Size(90, 25);
+            this.btnAufnahmeSpeichern.Text = "Save";
+            this.btnAufnahmeLöschen.Location = new global::System.Drawing.Point(110, 285);
+            this.btnAufnahmeLöschen.Name = "btnAufnahmeLöschen";
+            this.btnAufnahmeLöschen.Size = new global::System.Drawing.Size(90, 25);
+            this.btnAufnahmeLöschen.Text = "Remove";
+            this.tbAufnahmeDatum.Location = new global::System.Drawing.Point(10, 320);
+            this.tbAufnahmeDatum.Name = "tbAufnahmeDatum";
+            this.tbAufnahmeDatum.Size = new global::System.Drawing.Size(280, 20);
+            this.tbAufnahmeDatum.ReadOnly = true;
+            this.tbAufnahmeID.Location = new global::System.Drawing.Point(300, 320);
+            this.tbAufnahmeID.Name = "tbAufnahmeID";
+            this.tbAufnahmeID.Size = new global::System.Drawing.Size(140, 20);
+            this.tbAufnahmeID.ReadOnly = true;
+            this.tbAufnahmePlattform.Location = new global::System.Drawing.Point(10, 346);
+            this.tbAufnahmePlattform.Name = "tbAufnahmePlattform";
+            this.tbAufnahmePlattform.Size = new global::System.Drawing.Size(140, 20);
+            this.tbAufnahmePlattform.ReadOnly = true;
+            this.tbAufnahmeQualität.Location = new global::System.Drawing.Point(160, 346);
+            this.tbAufnahmeQualität.Name = "tbAufnahmeQualität";
+            this.tbAufnahmeQualität.Size = new global::System.Drawing.Size(130, 20);
+            this.tbAufnahmeQualität.ReadOnly = true;
+            this.Label10.Location = new global::System.Drawing.Point(10, 15);
+            this.Label10.Name = "Label10";
+            this.Label10.Size = new global::System.Drawing.Size(120, 18);
+            this.Label10.Text = "Favorites:";
+            this.LinkLabel4.Location = new global::System.Drawing.Point(140, 15);
+            this.LinkLabel4.Name = "LinkLabel4";
+            this.LinkLabel4.Size = new global::System.Drawing.Size(20, 18);
+            this.LinkLabel4.Text = "?";
+            this.lbUserFavoritesList.Location = new global::System.Drawing.Point(10, 40);
+            this.lbUserFavoritesList.Name = "lbUserFavoritesList";
+            this.lbUserFavoritesList.Size = new global::System.Drawing.Size(400, 300);
+            this.btnAddUserFavorits.Location = new global::System.Drawing.Point(420, 40);
+            this.btnAddUserFavorits.Name = "btnAddUserFavorits";
+            this.btnAddUserFavorits.Size = new global::System.Drawing.Size(120, 25);
+            this.btnAddUserFavorits.Text = "Add";
+            this.btnDeleteFavorits.Location = new global::System.Drawing.Point(420, 70);
+            this.btnDeleteFavorits.Name = "btnDeleteFavorits";
+            this.btnDeleteFavorits.Size = new global::System.Drawing.Size(120, 25);
+            this.btnDeleteFavorits.Text = "Delete";
+            this.btnResetSelectedFavorits.Location = new global::System.Drawing.Point(420, 100);
+            this.btnResetSelectedFavorits.Name = "btnResetSelectedFavorits";
+            this.btnResetSelectedFavorits.Size = new global::System.Drawing.Size(120, 25);
+            this.btnResetSelectedFavorits.Text = "Reset";
+            this.ListView1.Location = new global::System.Drawing.Point(10, 10);
+            this.ListView1.Name = "ListView1";
+            this.ListView1.Size = new global::System.Drawing.Size(580, 200);
+            this.ListView1.View = global::System.Windows.Forms.View.Details;
+            this.ListView1.FullRowSelect = true;
+            this.ListView1.MultiSelect = false;
+            this.ListView1.Columns.AddRange(new global::System.Windows.Forms.ColumnHeader[] { this.Titel, this.Plattform, this.ColumnHeader3, this.ColumnHeader4 });
+            this.Label15.Location = new global::System.Drawing.Point(10, 222);
+            this.Label15.Name = "Label15";
+            this.Label15.Size = new global::System.Drawing.Size(150, 18);
+            this.Label15.Text = "Title:";
+            this.tbSpielFavoritenTitel.Location = new global::System.Drawing.Point(170, 220);
+            this.tbSpielFavoritenTitel.Name = "tbSpielFavoritenTitel";
+            this.tbSpielFavoritenTitel.Size = new global::System.Drawing.Size(250, 20);
+            this.Label17.Location = new global::System.Drawing.Point(10, 248);
+            this.Label17.Name = "Label17";
+            this.Label17.Size = new global::System.Drawing.Size(150, 18);
+            this.Label17.Text = "Platform:";
+            this.cbSpielFavoritenPlattform.Location = new global::System.Drawing.Point(170, 245);
+            this.cbSpielFavoritenPlattform.Name = "cbSpielFavoritenPlattform";
+            this.cbSpielFavoritenPlattform.Size = new global::System.Drawing.Size(250, 21);
+            this.cbSpielFavoritenPlattform.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbSpielFavoritenPlattform.Items.AddRange(new object[] { "Games.Dailymotion", "Gaming.Youtube", "Mixer", "Smashcast", "Twitch" });
+            this.Label16.Location = new global::System.Drawing.Point(10, 274);
+            this.Label16.Name = "Label16";
+            this.Label16.Size = new global::System.Drawing.Size(150, 18);
+            this.Label16.Text = "Url to the Directory:";
+            this.tbSpielFavoritenUrl.Location = new global::System.Drawing.Point(170, 272);
+            this.tbSpielFavoritenUrl.Name = "tbSpielFavoritenUrl";
+            this.tbSpielFavoritenUrl.Size = new global::System.Drawing.Size(250, 20);
+            this.Label18.Location = new global::System.Drawing.Point(10, 300);
+            this.Label18.Name = "Label18";
+            this.Label18.Size = new global::System.Drawing.Size(150, 18);
+            this.Label18.Text = "Search string:";
+            this.tbSpielFavoritenString.Location = new global::System.Drawing.Point(170, 298);
+            this.tbSpielFavoritenString.Name = "tbSpielFavoritenString";
+            this.tbSpielFavoritenString.Size = new global::System.Drawing.Size(250, 20);
+            this.btnSpielFavoritenAdd.Location = new global::System.Drawing.Point(430, 220);
+            this.btnSpielFavoritenAdd.Name = "btnSpielFavoritenAdd";
+            this.btnSpielFavoritenAdd.Size = new global::System.Drawing.Size(75, 25);
+            this.btnSpielFavoritenAdd.Text = "Add";
+            this.btnSpielFavoritenEdit.Location = new global::System.Drawing.Point(510, 220);
+            this.btnSpielFavoritenEdit.Name = "btnSpielFavoritenEdit";
+            this.btnSpielFavoritenEdit.Size = new global::System.Drawing.Size(75, 25);
+            this.btnSpielFavoritenEdit.Text = "Edit";
+            this.btnSpielFavoritenEdit.Enabled = false;
+            this.btnSpielFavoritenDelete.Location = new global::System.Drawing.Point(430, 250);
+            this.btnSpielFavoritenDelete.Name = "btnSpielFavoritenDelete";
+            this.btnSpielFavoritenDelete.Size = new global::System.Drawing.Size(75, 25);
+            this.btnSpielFavoritenDelete.Text = "Delete";
+            this.btnSpielFavoritenReset.Location = new global::System.Drawing.Point(510, 250);
+            this.btnSpielFavoritenReset.Name = "btnSpielFavoritenReset";
+            this.btnSpielFavoritenReset.Size = new global::System.Drawing.Size(75, 25);
+            this.btnSpielFavoritenReset.Text = "Reset";
+            this.Button2.Location = new global::System.Drawing.Point(430, 280);
+            this.Button2.Name = "Button2";
+            this.Button2.Size = new global::System.Drawing.Size(155, 25);
+            this.Button2.Text = "Add Game";
+            this.LinkLabel5.Location = new global::System.Drawing.Point(430, 310);
+            this.LinkLabel5.Name = "LinkLabel5";
+            this.LinkLabel5.Size = new global::System.Drawing.Size(20, 18);
+            this.LinkLabel5.Text = "?";
+            this.Label5.Location = new global::System.Drawing.Point(10, 10);
+            this.Label5.Name = "Label5";
+            this.Label5.Size = new global::System.Drawing.Size(200, 18);
+            this.Label5.Text = "Settings:";
+            this.Label9.Location = new global::System.Drawing.Point(10, 38);
+            this.Label9.Name = "Label9";
+            this.Label9.Size = new global::System.Drawing.Size(190, 18);
+            this.Label9.Text = "Path to Videoplayer:";
+            this.tbVideoPlayerPath.Location = new global::System.Drawing.Point(200, 35);
+            this.tbVideoPlayerPath.Name = "tbVideoPlayerPath";
+            this.tbVideoPlayerPath.Size = new global::System.Drawing.Size(290, 20);
+            this.btnAddVideoPlayerPath.Location = new global::System.Drawing.Point(500, 34);
+            this.btnAddVideoPlayerPath.Name = "btnAddVideoPlayerPath";
+            this.btnAddVideoPlayerPath.Size = new global::System.Drawing.Size(90, 23);
+            this.btnAddVideoPlayerPath.Text = "Choose";
+            this.Label13.Location = new global::System.Drawing.Point(10, 68);
+            this.Label13.Name = "Label13";
+            this.Label13.Size = new global::System.Drawing.Size(190, 18);
+            this.Label13.Text = "Path to RTMPDump:";
+            this.tbrtmpdumpPath.Location = new global::System.Drawing.Point(200, 65);
+            this.tbrtmpdumpPath.Name = "tbrtmpdumpPath";
+            this.tbrtmpdumpPath.Size = new global::System.Drawing.Size(290, 20);
+            this.btnAddrtmpdumpPath.Location = new global::System.Drawing.Point(500, 64);
+            this.btnAddrtmpdumpPath.Name = "btnAddrtmpdumpPath";
+            this.btnAddrtmpdumpPath.Size = new global::System.Drawing.Size(90, 23);
+            this.btnAddrtmpdumpPath.Text = "Choose";
+            this.Label12.Location = new global::System.Drawing.Point(10, 98);
+            this.Label12.Name = "Label12";
+            this.Label12.Size = new global::System.Drawing.Size(190, 18);
+            this.Label12.Text = "Path to Livestreamer/Streamlink:";
+            this.tbLivestreamerPath.Location = new global::System.Drawing.Point(200, 95);
+            this.tbLivestreamerPath.Name = "tbLivestreamerPath";
+            this.tbLivestreamerPath.Size = new global::System.Drawing.Size(290, 20);
+            this.btnAddLivestreamerPath.Location = new global::System.Drawing.Point(500, 94);
+            this.btnAddLivestreamerPath.Name = "btnAddLivestreamerPath";
+            this.btnAddLivestreamerPath.Size = new global::System.Drawing.Size(90, 23);
+            this.btnAddLivestreamerPath.Text = "Choose";
+            this.Label11.Location = new global::System.Drawing.Point(10, 128);
+            this.Label11.Name = "Label11";
+            this.Label11.Size = new global::System.Drawing.Size(190, 18);
+            this.Label11.Text = "Path to Browser:";
+            this.tbBrowserPath.Location = new global::System.Drawing.Point(200, 125);
+            this.tbBrowserPath.Name = "tbBrowserPath";
+            this.tbBrowserPath.Size = new global::System.Drawing.Size(290, 20);
+            this.btnAddBrowserPath.Location = new global::System.Drawing.Point(500, 124);
+            this.btnAddBrowserPath.Name = "btnAddBrowserPath";
+            this.btnAddBrowserPath.Size = new global::System.Drawing.Size(90, 23);
+            this.btnAddBrowserPath.Text = "Choose";
+            this.Label19.Location = new global::System.Drawing.Point(10, 158);
+            this.Label19.Name = "Label19";
+            this.Label19.Size = new global::System.Drawing.Size(190, 18);
+            this.Label19.Text = "Path to Records:";
+            this.tbSaveRecordPath.Location = new global::System.Drawing.Point(200, 155);
+            this.tbSaveRecordPath.Name = "tbSaveRecordPath";
+            this.tbSaveRecordPath.Size = new global::System.Drawing.Size(290, 20);
+            this.btnSaveRecordPath.Location = new global::System.Drawing.Point(500, 154);
+            this.btnSaveRecordPath.Name = "btnSaveRecordPath";
+            this.btnSaveRecordPath.Size = new global::System.Drawing.Size(90, 23);
+            this.btnSaveRecordPath.Text = "Choose";
+            this.Label30.Location = new global::System.Drawing.Point(10, 188);
+            this.Label30.Name = "Label30";
+            this.Label30.Size = new global::System.Drawing.Size(190, 18);
+            this.Label30.Text = "Path to youtube-dl:";
+            this.tbYoutubeDLPath.Location = new global::System.Drawing.Point(200, 185);
+            this.tbYoutubeDLPath.Name = "tbYoutubeDLPath";
+            this.tbYoutubeDLPath.Size = new global::System.Drawing.Size(290, 20);
+            this.ckBoxUseYoutubeDL.Location = new global::System.Drawing.Point(200, 213);
+            this.ckBoxUseYoutubeDL.Name = "ckBoxUseYoutubeDL";
+            this.ckBoxUseYoutubeDL.Size = new global::System.Drawing.Size(200, 21);
+            this.ckBoxUseYoutubeDL.Text = "Use youtube-dl";
+            this.ckBoxLoadlivestreamerrc.Location = new global::System.Drawing.Point(200, 238);
+            this.ckBoxLoadlivestreamerrc.Name = "ckBoxLoadlivestreamerrc";
+            this.ckBoxLoadlivestreamerrc.Size = new global::System.Drawing.Size(250, 21);
+            this.ckBoxLoadlivestreamerrc.Text = "Load livestreamerrc (optional)";
+            this.ckBoxsetForeground.Location = new global::System.Drawing.Point(200, 263);
+            this.ckBoxsetForeground.Name = "ckBoxsetForeground";
+            this.ckBoxsetForeground.Size = new global::System.Drawing.Size(250, 21);
+            this.ckBoxsetForeground.Text = "Dock the Window:";
+            this.Label20.Location = new global::System.Drawing.Point(10, 296);
+            this.Label20.Name = "Label20";
+            this.Label20.Size = new global::System.Drawing.Size(190, 18);
+            this.Label20.Text = "Language:";
+            this.cbLanguage.Location = new global::System.Drawing.Point(200, 293);
+            this.cbLanguage.Name = "cbLanguage";
+            this.cbLanguage.Size = new global::System.Drawing.Size(150, 21);
+            this.cbLanguage.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbLanguage.Items.AddRange(new object[] { "english", "deutsch" });
+            this.Label6.Location = new global::System.Drawing.Point(10, 15);
+            this.Label6.Name = "Label6";
+            this.Label6.Size = new global::System.Drawing.Size(400, 18);
+            this.Label6.Text = "X-StreamLoader";
+            this.Label14.Location = new global::System.Drawing.Point(10, 45);
+            this.Label14.Name = "Label14";
+            this.Label14.Size = new global::System.Drawing.Size(400, 18);
+            this.Label14.Text = "Information and Help about X-StreamLoader";
+            this.LinkLabel1.Location = new global::System.Drawing.Point(10, 70);
+            this.LinkLabel1.Name = "LinkLabel1";
+            this.LinkLabel1.Size = new global::System.Drawing.Size(400, 18);
+            this.LinkLabel1.Text = "https://project-home.example/en";
+            this.btnUpdate.Location = new global::System.Drawing.Point(10, 100);
+            this.btnUpdate.Name = "btnUpdate";
+            this.btnUpdate.Size = new global::System.Drawing.Size(130, 25);
+            this.btnUpdate.Text = "Check Update";
+            this.lblOnlineCheck1.Location = new global::System.Drawing.Point(10, 15);
+            this.lblOnlineCheck1.Name = "lblOnlineCheck1";
+            this.lblOnlineCheck1.Size = new global::System.Drawing.Size(120, 18);
+            this.lblOnlineCheck1.Text = "Enter ID:";
+            this.cbRecordNameOnlineCheck.Location = new global::System.Drawing.Point(140, 12);
+            this.cbRecordNameOnlineCheck.Name = "cbRecordNameOnlineCheck";
+            this.cbRecordNameOnlineCheck.Size = new global::System.Drawing.Size(250, 21);
+            this.lblOnlineCheck2.Location = new global::System.Drawing.Point(10, 45);
+            this.lblOnlineCheck2.Name = "lblOnlineCheck2";
+            this.lblOnlineCheck2.Size = new global::System.Drawing.Size(120, 18);
+            this.lblOnlineCheck2.Text = "Choose Source:";
+            this.cbAufnahmePlattformOnlineCheck.Location = new global::System.Drawing.Point(140, 42);
+            this.cbAufnahmePlattformOnlineCheck.Name = "cbAufnahmePlattformOnlineCheck";
+            this.cbAufnahmePlattformOnlineCheck.Size = new global::System.Drawing.Size(250, 21);
+            this.cbAufnahmePlattformOnlineCheck.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbAufnahmePlattformOnlineCheck.Items.AddRange(new object[] { "Bongacams", "Cam4", "Camsoda", "Chaturbate", "Gaming.Youtube", "Mixer", "Smashcast", "Twitch", "Ustream", "Youtube Live" });
+            this.lblOnlineCheck3.Location = new global::System.Drawing.Point(10, 75);
+            this.lblOnlineCheck3.Name = "lblOnlineCheck3";
+            this.lblOnlineCheck3.Size = new global::System.Drawing.Size(120, 18);
+            this.lblOnlineCheck3.Text = "Quality:";
+            this.cbQualityAufnahmeOnlineCheck.Location = new global::System.Drawing.Point(140, 72);
+            this.cbQualityAufnahmeOnlineCheck.Name = "cbQualityAufnahmeOnlineCheck";
+            this.cbQualityAufnahmeOnlineCheck.Size = new global::System.Drawing.Size(250, 21);
+            this.cbQualityAufnahmeOnlineCheck.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.lblOnlineCheck4.Location = new global::System.Drawing.Point(10, 105);
+            this.lblOnlineCheck4.Name = "lblOnlineCheck4";
+            this.lblOnlineCheck4.Size = new global::System.Drawing.Size(120, 18);
+            this.lblOnlineCheck4.Text = "Key:";
+            this.tbOnlineCheckKey.Location = new global::System.Drawing.Point(140, 102);
+            this.tbOnlineCheckKey.Name = "tbOnlineCheckKey";
+            this.tbOnlineCheckKey.Size = new global::System.Drawing.Size(250, 20);
+            this.ckBoxOnlineCheckFileName.Location = new global::System.Drawing.Point(10, 132);
+            this.ckBoxOnlineCheckFileName.Name = "ckBoxOnlineCheckFileName";
+            this.ckBoxOnlineCheckFileName.Size = new global::System.Drawing.Size(120, 21);
+            this.ckBoxOnlineCheckFileName.Text = "File Name:";
+            this.tbOCRFileName.Location = new global::System.Drawing.Point(140, 132);
+            this.tbOCRFileName.Name = "tbOCRFileName";
+            this.tbOCRFileName.Size = new global::System.Drawing.Size(250, 20);
+            this.tbOCRFileName.Enabled = false;
+            this.btnStartOnlineCheck.Location = new global::System.Drawing.Point(400, 100);
+            this.btnStartOnlineCheck.Name = "btnStartOnlineCheck";
+            this.btnStartOnlineCheck.Size = new global::System.Drawing.Size(90, 25);
+            this.btnStartOnlineCheck.Text = "Start";
+            this.btnStartOnlineCheck.Enabled = false;
+            this.Button1.Location = new global::System.Drawing.Point(500, 100);
+            this.Button1.Name = "Button1";
+            this.Button1.Size = new global::System.Drawing.Size(90, 25);
+            this.Button1.Text = "Stop";
+            this.pbOnlineCheckLoading.Location = new global::System.Drawing.Point(400, 135);
+            this.pbOnlineCheckLoading.Name = "pbOnlineCheckLoading";
+            this.pbOnlineCheckLoading.Size = new global::System.Drawing.Size(16, 16);
+            this.pbOnlineCheckLoading.BackColor = global::System.Drawing.Color.Green;
+            this.pbOnlineCheckLoading.Visible = false;
+            this.lblOnlineCheckInfo.Location = new global::System.Drawing.Point(10, 165);
+            this.lblOnlineCheckInfo.Name = "lblOnlineCheckInfo";
+            this.lblOnlineCheckInfo.Size = new global::System.Drawing.Size(580, 18);
+            this.lblOnlineCheckInfo.Text = "";
+            this.lblOnlineCheckInfo2.Location = new global::System.Drawing.Point(10, 187);
+            this.lblOnlineCheckInfo2.Name = "lblOnlineCheckInfo2";
+            this.lblOnlineCheckInfo2.Size = new global::System.Drawing.Size(580, 18);
+            this.lblOnlineCheckInfo2.Text = "";
+            this.lblOnlineCheck_z1.Location = new global::System.Drawing.Point(10, 212);
+            this.lblOnlineCheck_z1.Name = "lblOnlineCheck_z1";
+            this.lblOnlineCheck_z1.Size = new global::System.Drawing.Size(580, 18);
+            this.lblOnlineCheck_z1.Text = "For this function a free key is required.";
+            this.lblOnlineCheck_z2.Location = new global::System.Drawing.Point(10, 232);
+            this.lblOnlineCheck_z2.Name = "lblOnlineCheck_z2";
+            this.lblOnlineCheck_z2.Size = new global::System.Drawing.Size(400, 18);
+            this.lblOnlineCheck_z2.Text = "Click on 'Create Key' to get one.";
+            this.lblOnlineCheck_z3.Location = new global::System.Drawing.Point(410, 232);
+            this.lblOnlineCheck_z3.Name = "lblOnlineCheck_z3";
+            this.lblOnlineCheck_z3.Size = new global::System.Drawing.Size(150, 18);
+            this.lblOnlineCheck_z3.Text = "Create Key";
+            this.lblOnlineCheck_z4.Location = new global::System.Drawing.Point(10, 252);
+            this.lblOnlineCheck_z4.Name = "lblOnlineCheck_z4";
+            this.lblOnlineCheck_z4.Size = new global::System.Drawing.Size(580, 18);
+            this.lblOnlineCheck_z4.Text = "The key is after first usage valid for 24 hours.";
+            this.rtbOCRLog.Location = new global::System.Drawing.Point(10, 278);
+            this.rtbOCRLog.Name = "rtbOCRLog";
+            this.rtbOCRLog.Size = new global::System.Drawing.Size(580, 80);
+            this.rtbOCRLog.ReadOnly = true;
+            this.Titel.Text = "Title";
+            this.Titel.Width = 150;
+            this.Plattform.Text = "Platform";
+            this.Plattform.Width = 110;
+            this.ColumnHeader3.Text = "Url";
+            this.ColumnHeader3.Width = 170;
+            this.ColumnHeader4.Text = "Search string";
+            this.ColumnHeader4.Width = 140;
+            this.tmrOnlineCheck.Interval = 60000;
+            this.tmrOnlineCheckRetry.Interval = 10000;
+            this.tmrGeplanteAufnahme.Enabled = true;
+            this.tmrGeplanteAufnahme.Interval = 1000;
+            //
+            // Form1
+            //
+            this.AutoScaleDimensions = new global::System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new global::System.Drawing.Size(634, 540);
+            this.Controls.Add(this.TabControl1);
+            this.Controls.Add(this.Label29);
+            this.Controls.Add(this.rtbLogWindow);
+            this.Name = "Form1";
+            this.Text = "X-StreamLoader";
+            this.Load += new global::System.EventHandler(this.Form1_Load);
+            this.LinkLabel4.LinkClicked += new global::System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabel4_LinkClicked);
+            this.LinkLabel5.LinkClicked += new global::System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabel5_LinkClicked);
+            this.btnUpdate.Click += new global::System.EventHandler(this.btnUpdate_Click_1);
+            this.ListView1.Click += new global::System.EventHandler(this.ListView1_Click);
+            this.ListView1.DoubleClick += new global::System.EventHandler(this.ListView1_DoubleClick);
+            this.btnSpielFavoritenAdd.Click += new global::System.EventHandler(this.btnSpielFavoritenAdd_Click);
+            this.btnSpielFavoritenEdit.Click += new global::System.EventHandler(this.btnSpielFavoritenEdit_Click);
+            this.btnSpielFavoritenDelete.Click += new global::System.EventHandler(this.btnSpielFavoritenDelete_Click);
+            this.btnSpielFavoritenReset.Click += new global::System.EventHandler(this.btnSpielFavoritenReset_Click);
+            this.cbSpielFavoritenPlattform.SelectedIndexChanged += new global::System.EventHandler(this.cbSpielFavoritenPlattform_SelectedIndexChanged);
+            this.ckBoxsetForeground.CheckedChanged += new global::System.EventHandler(this.ckBoxsetForeground_CheckedChanged);
+            this.cbLanguage.SelectedIndexChanged += new global::System.EventHandler(this.cbLanguage_SelectedIndexChanged);
+            this.cbLanguage.DropDownClosed += new global::System.EventHandler(this.cbLanguage_DropDownClosed);
+            this.btnAufnahmeLöschen.Click += new global::System.EventHandler(this.btnAufnahmeLöschen_Click);
+            this.btnAufnahmeSpeichern.Click += new global::System.EventHandler(this.btnAufnahmeSpeichern_Click);
+            this.tmrGeplanteAufnahme.Tick += new global::System.EventHandler(this.tmrGeplanteAufnahme_Tick);
+            this.tbRecordTagEnde.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.tbRecordTagEnde_KeyDown);
+            this.tbRecordMonatEnde.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.tbRecordMonatEnde_KeyDown);
+            this.tbRecordJahrEnde.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.tbRecordJahrEnde_KeyDown);
+            this.tbRecordStundeEnde.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.tbRecordStundeEnde_KeyDown);
+            this.tbRecordMinuteEnde.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.tbRecordMinuteEnde_KeyDown);
+            this.tbRecordTag.Leave += new global::System.EventHandler(this.tbRecordTag_Leave);
+            this.tbRecordMonat.Leave += new global::System.EventHandler(this.tbRecordMonat_Leave);
+            this.tbRecordJahr.Leave += new global::System.EventHandler(this.tbRecordJahr_Leave);
+            this.tbOnlineCheckKey.TextChanged += new global::System.EventHandler(this.tbOnlineCheckKey_TextChanged);
+            this.tmrOnlineCheck.Tick += new global::System.EventHandler(this.tmrOnlineCheck_Tick);
+            this.tmrOnlineCheckRetry.Tick += new global::System.EventHandler(this.tmrOnlineCheckRetry_Tick);
+            this.Button1.Click += new global::System.EventHandler(this.Button1_Click);
+            this.rtbOCRLog.TextChanged += new global::System.EventHandler(this.rtbOCRLog_TextChanged);
+            this.ckBoxOnlineCheckFileName.CheckedChanged += new global::System.EventHandler(this.ckBoxOnlineCheckFileName_CheckedChanged);
+            this.lblOnlineCheck_z3.LinkClicked += new global::System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblOnlineCheck_z3_LinkClicked);
+            this.ckBoxUseYoutubeDL.CheckedChanged += new global::System.EventHandler(this.ckBoxUseYoutubeDL_CheckedChanged);
+            this.btnStartOnlineCheck.Click += new global::System.EventHandler(this.btnStartOnlineCheck_Click);
+            this.cbStreamName.Leave += new global::System.EventHandler(this.cbStreamName_Leave);
+            this.btnMixerChat.Click += new global::System.EventHandler(this.btnMixerChat_Click);
+            this.TabPage1.ResumeLayout(false);
+            this.TabPage2.ResumeLayout(false);
+            this.TabPage5.ResumeLayout(false);
+            this.TabPage6.ResumeLayout(false);
+            this.TabPage3.ResumeLayout(false);
+            this.TabPage4.ResumeLayout(false);
+            this.TabPage7.ResumeLayout(false);
+            this.TabControl1.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
 
-        private void LoadListViewItems(System.Windows.Forms.ListView lv, string path)
-        {
-            using (var reader = new global::System.IO.BinaryReader(global::System.IO.File.Open(path, global::System.IO.FileMode.Open, global::System.IO.FileAccess.Read)))
-            {
-                while ((reader.BaseStream.Position < reader.BaseStream.Length))
-                {
-                    var item = lv.Items.Add(reader.ReadString());
-                    var num = checked(lv.Columns.Count - 1);
-                    for (int i = 1; i <= num; i = checked(i + 1))
-                    {
-                        item.SubItems.Add(reader.ReadString());
-                    }
-                }
-            }
-        }
-
-        private void ListView1_Click(object sender, global::System.EventArgs e)
-        {
-            this.btnSpielFavoritenEdit.Enabled = true;
-        }
-
-        private void btnSpielFavoritenEdit_Click(object sender, global::System.EventArgs e)
-        {
-            if ((this.ListView1.FocusedItem == null))
-            {
-                return;
-            }
-            var titel = this.ListView1.FocusedItem.SubItems[0].Text;
-            var plattform = this.ListView1.FocusedItem.SubItems[1].Text;
-            var url = this.ListView1.FocusedItem.SubItems[2].Text;
-            var spielstringstring = this.ListView1.FocusedItem.SubItems[3].Text;
-            this.tbSpielFavoritenTitel.Text = titel;
-            this.cbSpielFavoritenPlattform.Text = plattform;
-            this.tbSpielFavoritenUrl.Text = url;
-            this.tbSpielFavoritenString.Text = spielstringstring;
-        }
-
-        private void SaveListViewItems(System.Windows.Forms.ListView lv, string path)
-        {
-            using (var writer = new global::System.IO.BinaryWriter(global::System.IO.File.Open(path, global::System.IO.FileMode.Create, global::System.IO.FileAccess.Write)))
-            {
-                foreach (System.Windows.Forms.ListViewItem item in lv.Items)
-                {
-                    foreach (System.Windows.Forms.ListViewItem.ListViewSubItem subItem in item.SubItems)
-                    {
-                        writer.Write(subItem.Text);
-                    }
-                }
-            }
-        }
-
-        private void btnSpielFavoritenAdd_Click(object sender, global::System.EventArgs e)
-        {
-            if (((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbSpielFavoritenString.Text, string.Empty, false) == 0) | (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.cbSpielFavoritenPlattform.Text, string.Empty, false) == 0) | (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbSpielFavoritenUrl.Text, string.Empty, false) == 0)))
-            {
-                return;
-            }
-            global::System.Windows.Forms.ListViewItem listViewItem = this.ListView1.Items.Add(this.tbSpielFavoritenTitel.Text);
-            listViewItem.SubItems.Add(this.cbSpielFavoritenPlattform.Text);
-            listViewItem.SubItems.Add(this.tbSpielFavoritenUrl.Text);
-            listViewItem.SubItems.Add(this.tbSpielFavoritenString.Text);
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
-            {
-                this.SaveListViewItems(this.ListView1, (global::System.Windows.Forms.Application.StartupPath + "\\favorites_games.txt"));
-            }
-            else if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0))
-            {
-                this.SaveListViewItems(this.ListView1, (global::System.Windows.Forms.Application.StartupPath + "\\favorites_games.txt"));
-            }
-        }
-
-        private void btnSpielFavoritenDelete_Click(object sender, global::System.EventArgs e)
-        {
-            if ((checked(this.ListView1.SelectedItems.Count - 1) == -1))
-            {
-                return;
-            }
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
-            {
-                if ((global::Microsoft.VisualBasic.Interaction.MsgBox("Delete selected?", global::Microsoft.VisualBasic.MsgBoxStyle.YesNo, null) == global::Microsoft.VisualBasic.MsgBoxResult.Yes))
-                {
-                    var list = new global::System.Collections.Generic.List<object>();
-                    foreach (object listItemObject in this.ListView1.SelectedItems)
-                    {
-                        list.Add(global::System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(listItemObject));
-                    }
-                    foreach (object listItemObject2 in list)
-                    {
-                        this.ListView1.Items.Remove((System.Windows.Forms.ListViewItem)listItemObject2);
-                    }
-                }
-                this.SaveListViewItems(this.ListView1, (global::System.Windows.Forms.Application.StartupPath + "\\favorites_games.txt"));
-            }
-            else if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0))
-            {
-                if ((global::Microsoft.VisualBasic.Interaction.MsgBox("Ausgewählte löschen?", global::Microsoft.VisualBasic.MsgBoxStyle.YesNo, null) == global::Microsoft.VisualBasic.MsgBoxResult.Yes))
-                {
-                    var list2 = new global::System.Collections.Generic.List<object>();
-                    foreach (object listItemObject3 in this.ListView1.SelectedItems)
-                    {
-                        list2.Add(global::System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(listItemObject3));
-                    }
-                    foreach (object listItemObject4 in list2)
-                    {
-                        this.ListView1.Items.Remove((System.Windows.Forms.ListViewItem)listItemObject4);
-                    }
-                }
-                this.SaveListViewItems(this.ListView1, (global::System.Windows.Forms.Application.StartupPath + "\\favorites_games.txt"));
-            }
-        }
-
-        private void btnSpielFavoritenReset_Click(object sender, global::System.EventArgs e)
-        {
-            this.tbSpielFavoritenTitel.Clear();
-            this.tbSpielFavoritenString.Clear();
-            this.cbSpielFavoritenPlattform.Text = "";
-            this.tbSpielFavoritenUrl.Text = "http://";
-            this.ListView1.SelectedItems.Clear();
-        }
-
-        private void ListView1_DoubleClick(object sender, global::System.EventArgs e)
-        {
-            var fcs = (global::System.Windows.Forms.ListView)sender;
-            if ((fcs.FocusedItem == null))
-            {
-                return;
-            }
-            var pathBrowser = this.INI_ReadValueFromFile("Browser", "browser", this.tbBrowserPath.Text, ".\\config.ini");
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(pathBrowser, string.Empty, false) == 0))
-            {
-                return;
-            }
-            if ((global::Microsoft.VisualBasic.CompilerServices.LikeOperator.LikeString(fcs.FocusedItem.SubItems[1].Text, "*", global::Microsoft.VisualBasic.CompareMethod.Binary)))
-            {
-                var spielstringstring = fcs.FocusedItem.SubItems[3].Text;
-                var process = new global::System.Diagnostics.Process();
-                process.StartInfo.FileName = pathBrowser;
-                process.StartInfo.Arguments = "\"" + EscapeQuotedArgument(fcs.FocusedItem.SubItems[2].Text + spielstringstring) + "\"";
-                try
-                {
-                    process.StartInfo.WorkingDirectory = "";
-                    process.Start();
-                }
-                catch (global::System.ComponentModel.Win32Exception ex)
-                {
-                    ProjectData.SetProjectError(ex);
-                    if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
-                    {
-                        global::Microsoft.VisualBasic.Interaction.MsgBox("The Browser could not be found!\r\n\r\nPlease check Settings.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Error");
-                    }
-                    if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0))
-                    {
-                        global::Microsoft.VisualBasic.Interaction.MsgBox("Der Browser konnte nicht gefunden werden!\r\n\r\nBitte Einstellungen überprüfen.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Fehler");
-                    }
-                    ProjectData.ClearProjectError();
-                }
-            }
-        }
-
-        private void cbSpielFavoritenPlattform_SelectedIndexChanged(object sender, global::System.EventArgs e)
-        {
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.cbSpielFavoritenPlattform.Text, "Mixer", false) == 0))
-            {
-                this.tbSpielFavoritenUrl.Text = "https://mixer.com/browse/all?type=";
-            }
-            else if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.cbSpielFavoritenPlattform.Text, "Games.Dailymotion", false) == 0))
-            {
-                this.tbSpielFavoritenUrl.Text = "http://games.dailymotion.com/game/";
-            }
-            else if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.cbSpielFavoritenPlattform.Text, "Gaming.Youtube", false) == 0))
-            {
-                this.tbSpielFavoritenUrl.Text = "https://gaming.youtube.com/game/";
-            }
-            else if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.cbSpielFavoritenPlattform.Text, "Smashcast", false) == 0))
-            {
-                this.tbSpielFavoritenUrl.Text = "https://www.smashcast.tv/games/";
-            }
-            else if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.cbSpielFavoritenPlattform.Text, "Twitch", false) == 0))
-            {
-                this.tbSpielFavoritenUrl.Text = "https://www.twitch.tv/directory/game/";
-            }
-            else
-            {
-                this.tbSpielFavoritenUrl.Text = "";
-            }
-        }
-
-        private void ckBoxsetForeground_CheckedChanged(object sender, global::System.EventArgs e)
-        {
-            if (this.ckBoxsetForeground.Checked)
-            {
-                this.TopMost = true;
-                this.INI_WriteValueToFile("docking", "docking", "true", ".\\config.ini");
-            }
-            else
-            {
-                this.TopMost = false;
-                this.INI_WriteValueToFile("docking", "docking", "false", ".\\config.ini");
-            }
-        }
-
-        private void cbLanguage_SelectedIndexChanged(object sender, global::System.EventArgs e)
-        {
-            global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache = this.cbLanguage.Text;
-            this.INI_WriteValueToFile("language", "language", this.cbLanguage.Text, ".\\config.ini");
-        }
-
-        private void cbLanguage_DropDownClosed(object sender, global::System.EventArgs e)
-        {
-            global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache = this.cbLanguage.Text;
-            global::X_StreamLoader.My.MySettingsProperty.Settings.Save();
-            global::X_StreamLoader.My.MySettingsProperty.Settings.Reload();
-            global::System.Windows.Forms.Application.Restart();
-        }
-
-        private void cbStreamName_Leave(object sender, global::System.EventArgs e)
-        {
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.cbStreamLocation.Text, "Mixer", false) == 0))
-            {
-                global::X_StreamLoader.My.MySettingsProperty.Settings.letzteIDMixer = this.cbStreamName.Text;
-                this.CheckInfoMixer();
-            }
-        }
-
-        private void btnMixerChat_Click(object sender, global::System.EventArgs e)
-        {
-            global::X_StreamLoader.My.MySettingsProperty.Settings.letzteIDMixer = this.cbStreamName.Text;
-            this.MixerChatId();
-        }
-
-        public void CheckInfoMixer()
-        {
-            var idTwitch = global::X_StreamLoader.My.MySettingsProperty.Settings.letzteIDMixer;
-            idTwitch = System.Text.RegularExpressions.Regex.Replace(idTwitch, "\\[[\\d\\w\\s]*\\]", "", global::System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(idTwitch, string.Empty, false) == 0))
-            {
-                return;
-            }
-            try
-            {
-                var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/api/mixer.php?streamid=" + idTwitch));
-                var response = ((global::System.Net.HttpWebResponse)request.GetResponse());
-                var reader = new global::System.IO.StreamReader(response.GetResponseStream());
-                var html = reader.ReadToEnd();
-                reader.Close();
-                var regex_title = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"gametitle\\\"\\>(?<string>(.*))\\<\\/div\\>");
-                var matching_title = regex_title.Match(html).Groups["string"].ToString();
-                var regex = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"description\\\"\\>(?<string>(.*))\\<\\/div\\>");
-                var description = regex.Match(html).Groups["string"].ToString();
-                var regex_viewer = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"viewer\\\"\\>(?<string>(.*))\\<\\/div\\>");
-                var viewer = regex_viewer.Match(html).Groups["string"].ToString();
-                var regex_online = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"status\\\"\\>(?<string>(.*))\\<\\/div\\>");
-                var internal_status = regex_online.Match(html).Groups["string"].ToString();
-                matching_title = matching_title.Replace("&amp;", "+");
-                matching_title = matching_title.Replace("&#039;", "'");
-                matching_title = matching_title.Replace("&gt;", ">");
-                matching_title = matching_title.Replace("&lt;", "<");
-                matching_title = matching_title.Replace("&deg;", "°");
-                matching_title = matching_title.Replace("&Auml;", "Ä");
-                matching_title = matching_title.Replace("&auml;", "ä");
-                matching_title = matching_title.Replace("&Uuml;", "Ü");
-                matching_title = matching_title.Replace("&uuml;", "ü");
-                matching_title = matching_title.Replace("&Ouml;", "Ö");
-                matching_title = matching_title.Replace("&ouml;", "ö");
-                matching_title = matching_title.Replace("&ouml;", "ö");
-                matching_title = matching_title.Replace("&szlig;", "ß");
-                matching_title = matching_title.Replace("&quot;", "\"");
-                if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(matching_title, string.Empty, false) == 0))
-                {
-                    global::X_StreamLoader.My.MySettingsProperty.Settings.lastDesc = "";
-                }
-                if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(description, string.Empty, false) == 0))
-                {
-                    global::X_StreamLoader.My.MySettingsProperty.Settings.lastTitle = "";
-                }
-                if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(viewer, string.Empty, false) == 0))
-                {
-                    global::X_StreamLoader.My.MySettingsProperty.Settings.lastViewer = "";
-                }
-                if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
-                {
-                    this.lblSpielTitel.Text = string.Concat(new string[]
-                    {
-                        "Title: ",
-                        matching_title,
-                        " ( ",
-                        internal_status,
-                        " )"
-                    });
-                }
-                else
-                {
-                    this.lblSpielTitel.Text = string.Concat(new string[]
-                    {
-                        "Titel: ",
-                        matching_title,
-                        " ( ",
-                        internal_status,
-                        " )"
-                    });
-                }
-                if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
-                {
-                    this.lblBeschreibung.Text = "Description: " + description;
-                }
-                else
-                {
-                    this.lblBeschreibung.Text = "Beschreibung: " + description;
-                }
-                if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
-                {
-                    this.lblViewer.Text = "Viewer: " + viewer;
-                }
-                else
-                {
-                    this.lblViewer.Text = "Zuseher: " + viewer;
-                }
-            }
-            catch (global::System.Net.WebException ex3)
-            {
-                ProjectData.SetProjectError(ex3);
-                ProjectData.ClearProjectError();
-            }
-        }
-
-        public void MixerChatId()
-        {
-            try
-            {
-                var mixerId = global::X_StreamLoader.My.MySettingsProperty.Settings.letzteIDMixer;
-                var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/api/mixer.php?streamid=" + mixerId + "&chatftl=1"));
-                var response = ((global::System.Net.HttpWebResponse)request.GetResponse());
-                var reader = new global::System.IO.StreamReader(response.GetResponseStream());
-                var html = reader.ReadToEnd();
-                reader.Close();
-                var regex_chat = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"chatid\\\"\\>(?<string>(.*))\\<\\/div\\>");
-                var matching_chat = regex_chat.Match(html).Groups["string"].ToString();
-                var pathBrowser = this.INI_ReadValueFromFile("Browser", "browser", this.tbBrowserPath.Text, ".\\config.ini");
-                var process = new global::System.Diagnostics.Process();
-                process.StartInfo.FileName = pathBrowser;
-                process.StartInfo.Arguments = "https://mixer.com/embed/chat/" + matching_chat;
-                if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(pathBrowser, string.Empty, false) == 0))
-                {
-                    return;
-                }
-                try
-                {
-                    process.StartInfo.WorkingDirectory = "";
-                    process.Start();
-                }
-                catch (global::System.ComponentModel.Win32Exception ex)
-                {
-                    ProjectData.SetProjectError(ex);
-                    if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
-                    {
-                        global::Microsoft.VisualBasic.Interaction.MsgBox("The Browser could not be found!\r\n\r\nPlease check settings.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Error");
-                    }
-                    else
-                    {
-                        global::Microsoft.VisualBasic.Interaction.MsgBox("Der Browser konnte nicht gefunden werden!\r\n\r\nBitte Einstellungen überprüfen.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Fehler");
-                    }
-                    ProjectData.ClearProjectError();
-                }
-            }
-            catch (global::System.Net.WebException ex3)
-            {
-                ProjectData.SetProjectError(ex3);
-                ProjectData.ClearProjectError();
-            }
-        }
+        internal global::System.Windows.Forms.TabControl TabControl1;
+        internal global::System.Windows.Forms.TabPage TabPage1;
+        internal global::System.Windows.Forms.TabPage TabPage2;
+        internal global::System.Windows.Forms.TabPage TabPage5;
+        internal global::System.Windows.Forms.TabPage TabPage6;
+        internal global::System.Windows.Forms.TabPage TabPage3;
+        internal global::System.Windows.Forms.TabPage TabPage4;
+        internal global::System.Windows.Forms.TabPage TabPage7;
+        internal global::System.Windows.Forms.Label Label29;
+        internal global::System.Windows.Forms.RichTextBox rtbLogWindow;
+        internal global::System.Windows.Forms.Label Label1;
+        internal global::System.Windows.Forms.ComboBox cbStreamName;
+        internal global::System.Windows.Forms.Button btnStarFavoritsStream;
+        internal global::System.Windows.Forms.LinkLabel LinkLabel3;
+        internal global::System.Windows.Forms.Label Label7;
+        internal global::System.Windows.Forms.ComboBox cbStreamLocation;
+        internal global::System.Windows.Forms.CheckBox ckBoxCustomSourceStream;
+        internal global::System.Windows.Forms.Label Label3;
+        internal global::System.Windows.Forms.ComboBox cbQualityStream;
+        internal global::System.Windows.Forms.Button btnMixerChat;
+        internal global::System.Windows.Forms.Label lblSpielTitel;
+        internal global::System.Windows.Forms.Label lblBeschreibung;
+        internal global::System.Windows.Forms.Label lblViewer;
+        internal global::System.Windows.Forms.Label Label2;
+        internal global::System.Windows.Forms.ComboBox cbRecordName;
+        internal global::System.Windows.Forms.Button btnStarFavoritsRecord;
+        internal global::System.Windows.Forms.LinkLabel LinkLabel6;
+        internal global::System.Windows.Forms.Label Label8;
+        internal global::System.Windows.Forms.ComboBox cbRecordLocation;
+        internal global::System.Windows.Forms.CheckBox ckBoxCustomSourceRecord;
+        internal global::System.Windows.Forms.Label Label4;
+        internal global::System.Windows.Forms.ComboBox cbQualityRecord;
+        internal global::System.Windows.Forms.ComboBox cbYoutubeDLQualityRecord;
+        internal global::System.Windows.Forms.CheckBox ckBoxOwnRecordFileName;
+        internal global::System.Windows.Forms.TextBox tbOwnRecordFileName;
+        internal global::System.Windows.Forms.Label Label21;
+        internal global::System.Windows.Forms.ComboBox cbAufnahmeID;
+        internal global::System.Windows.Forms.ComboBox cbAufnahmePlattform;
+        internal global::System.Windows.Forms.CheckBox ckBoxGeplanteAufnahme;
+        internal global::System.Windows.Forms.Label Label36;
+        internal global::System.Windows.Forms.ComboBox cbQualityAufnahme;
+        internal global::System.Windows.Forms.Label Label22;
+        internal global::System.Windows.Forms.Label Label26;
+        internal global::System.Windows.Forms.Label Label23;
+        internal global::System.Windows.Forms.Label Label25;
+        internal global::System.Windows.Forms.Label Label24;
+        internal global::System.Windows.Forms.Label Label35;
+        internal global::System.Windows.Forms.Label Label31;
+        internal global::System.Windows.Forms.Label Label34;
+        internal global::System.Windows.Forms.Label Label32;
+        internal global::System.Windows.Forms.Label Label33;
+        internal global::System.Windows.Forms.Label Label27;
+        internal global::System.Windows.Forms.Label Label28;
+        internal global::System.Windows.Forms.TextBox tbRecordTag;
+        internal global::System.Windows.Forms.TextBox tbRecordMonat;
+        internal global::System.Windows.Forms.TextBox tbRecordJahr;
+        internal global::System.Windows.Forms.TextBox tbRecordStunde;
+        internal global::System.Windows.Forms.TextBox tbRecordMinute;
+        internal global::System.Windows.Forms.TextBox tbRecordTagEnde;
+        internal global::System.Windows.Forms.TextBox tbRecordMonatEnde;
+        internal global::System.Windows.Forms.TextBox tbRecordJahrEnde;
+        internal global::System.Windows.Forms.TextBox tbRecordStundeEnde;
+        internal global::System.Windows.Forms.TextBox tbRecordMinuteEnde;
+        internal global::System.Windows.Forms.Button btnAufnahmeSpeichern;
+        internal global::System.Windows.Forms.Button btnAufnahmeLöschen;
+        internal global::System.Windows.Forms.TextBox tbAufnahmeDatum;
+        internal global::System.Windows.Forms.TextBox tbAufnahmeID;
+        internal global::System.Windows.Forms.TextBox tbAufnahmePlattform;
+        internal global::System.Windows.Forms.TextBox tbAufnahmeQualität;
+        internal global::System.Windows.Forms.Label Label10;
+        internal global::System.Windows.Forms.LinkLabel LinkLabel4;
+        internal global::System.Windows.Forms.ListBox lbUserFavoritesList;
+        internal global::System.Windows.Forms.Button btnAddUserFavorits;
+        internal global::System.Windows.Forms.Button btnDeleteFavorits;
+        internal global::System.Windows.Forms.Button btnResetSelectedFavorits;
+        internal global::System.Windows.Forms.ListView ListView1;
+        internal global::System.Windows.Forms.Label Label15;
+        internal global::System.Windows.Forms.TextBox tbSpielFavoritenTitel;
+        internal global::System.Windows.Forms.Label Label17;
+        internal global::System.Windows.Forms.ComboBox cbSpielFavoritenPlattform;
+        internal global::System.Windows.Forms.Label Label16;
+        internal global::System.Windows.Forms.TextBox tbSpielFavoritenUrl;
+        internal global::System.Windows.Forms.Label Label18;
+        internal global::System.Windows.Forms.TextBox tbSpielFavoritenString;
+        internal global::System.Windows.Forms.Button btnSpielFavoritenAdd;
+        internal global::System.Windows.Forms.Button btnSpielFavoritenEdit;
+        internal global::System.Windows.Forms.Button btnSpielFavoritenDelete;
+        internal global::System.Windows.Forms.Button btnSpielFavoritenReset;
+        internal global::System.Windows.Forms.Button Button2;
+        internal global::System.Windows.Forms.LinkLabel LinkLabel5;
+        internal global::System.Windows.Forms.Label Label5;
+        internal global::System.Windows.Forms.Label Label9;
+        internal global::System.Windows.Forms.TextBox tbVideoPlayerPath;
+        internal global::System.Windows.Forms.Button btnAddVideoPlayerPath;
+        internal global::System.Windows.Forms.Label Label13;
+        internal global::System.Windows.Forms.TextBox tbrtmpdumpPath;
+        internal global::System.Windows.Forms.Button btnAddrtmpdumpPath;
+        internal global::System.Windows.Forms.Label Label12;
+        internal global::System.Windows.Forms.TextBox tbLivestreamerPath;
+        internal global::System.Windows.Forms.Button btnAddLivestreamerPath;
+        internal global::System.Windows.Forms.Label Label11;
+        internal global::System.Windows.Forms.TextBox tbBrowserPath;
+        internal global::System.Windows.Forms.Button btnAddBrowserPath;
+        internal global::System.Windows.Forms.Label Label19;
+        internal global::System.Windows.Forms.TextBox tbSaveRecordPath;
+        internal global::System.Windows.Forms.Button btnSaveRecordPath;
+        internal global::System.Windows.Forms.Label Label30;
+        internal global::System.Windows.Forms.TextBox tbYoutubeDLPath;
+        internal global::System.Windows.Forms.CheckBox ckBoxUseYoutubeDL;
+        internal global::System.Windows.Forms.CheckBox ckBoxLoadlivestreamerrc;
+        internal global::System.Windows.Forms.CheckBox ckBoxsetForeground;
+        internal global::System.Windows.Forms.Label Label20;
+        internal global::System.Windows.Forms.ComboBox cbLanguage;
+        internal global::System.Windows.Forms.Label Label6;
+        internal global::System.Windows.Forms.Label Label14;
+        internal global::System.Windows.Forms.LinkLabel LinkLabel1;
+        internal global::System.Windows.Forms.Button btnUpdate;
+        internal global::System.Windows.Forms.Label lblOnlineCheck1;
+        internal global::System.Windows.Forms.ComboBox cbRecordNameOnlineCheck;
+        internal global::System.Windows.Forms.Label lblOnlineCheck2;
+        internal global::System.Windows.Forms.ComboBox cbAufnahmePlattformOnlineCheck;
+        internal global::System.Windows.Forms.Label lblOnlineCheck3;
+        internal global::System.Windows.Forms.ComboBox cbQualityAufnahmeOnlineCheck;
+        internal global::System.Windows.Forms.Label lblOnlineCheck4;
+        internal global::System.Windows.Forms.TextBox tbOnlineCheckKey;
+        internal global::System.Windows.Forms.CheckBox ckBoxOnlineCheckFileName;
+        internal global::System.Windows.Forms.TextBox tbOCRFileName;
+        internal global::System.Windows.Forms.Button btnStartOnlineCheck;
+        internal global::System.Windows.Forms.Button Button1;
+        internal global::System.Windows.Forms.PictureBox pbOnlineCheckLoading;
+        internal global::System.Windows.Forms.Label lblOnlineCheckInfo;
+        internal global::System.Windows.Forms.Label lblOnlineCheckInfo2;
+        internal global::System.Windows.Forms.Label lblOnlineCheck_z1;
+        internal global::System.Windows.Forms.Label lblOnlineCheck_z2;
+        internal global::System.Windows.Forms.LinkLabel lblOnlineCheck_z3;
+        internal global::System.Windows.Forms.Label lblOnlineCheck_z4;
+        internal global::System.Windows.Forms.RichTextBox rtbOCRLog;
+        internal global::System.Windows.Forms.ColumnHeader Titel;
+        internal global::System.Windows.Forms.ColumnHeader Plattform;
+        internal global::System.Windows.Forms.ColumnHeader ColumnHeader3;
+        internal global::System.Windows.Forms.ColumnHeader ColumnHeader4;
+        internal global::System.Windows.Forms.ToolTip ToolTip;
+        internal global::System.Windows.Forms.Timer tmrOnlineCheck;
+        internal global::System.Windows.Forms.Timer tmrOnlineCheckRetry;
+        internal global::System.Windows.Forms.Timer tmrGeplanteAufnahme;
     }
 }
