@@ -2,8 +2,6 @@ using Microsoft.VisualBasic;
 
 namespace X_StreamLoader
 {
-    public delegate void UiCallback();
-
     public partial class Form1 : global::System.Windows.Forms.Form
     {
         public string FileFormat;
@@ -90,48 +88,48 @@ namespace X_StreamLoader
             {
                 if (e.Data != null && this.IsHandleCreated && !this.IsDisposed)
                 {
-                    this.BeginInvoke(new UiCallback(() => this.rtbLogWindow.AppendText(e.Data + Constants.vbCrLf)));
+                    this.BeginInvoke(new global::System.Windows.Forms.MethodInvoker(() => this.rtbLogWindow.AppendText(e.Data + Constants.vbCrLf)));
                 }
             };
             cmd.Start();
             cmd.BeginOutputReadLine();
         }
 
-        private void d()
+        private void LogRecordNotRunningEnglish()
         {
             this.rtbOCRLog.AppendText("Record is not running. Online Check is looking again." + Constants.vbCrLf);
         }
 
-        private void f()
+        private void LogRecordNotRunningGerman()
         {
             this.rtbOCRLog.AppendText("Aufnahme läuft nicht. Online Check sucht erneut." + Constants.vbCrLf);
         }
 
-        private void g()
+        private void LogGaveUpEnglish()
         {
             this.rtbOCRLog.AppendText("Online Check stopped after 24 attempts." + Constants.vbCrLf);
         }
 
-        private void h()
+        private void LogGaveUpGerman()
         {
             this.rtbOCRLog.AppendText("Online Check nach 24 Versuchen beendet." + Constants.vbCrLf);
         }
     }
 
-    /// <summary>What one tick of the retry timer found: the form (m) and the time of the check (l).</summary>
+    /// <summary>What one tick of the retry timer found: the form and the time of the check.</summary>
     internal sealed class OnlineCheckRetryState
     {
-        public Form1 m;
-        public string l;
+        public Form1 form;
+        public string checkTime;
 
-        public void n()
+        public void LogRecordRunningEnglish()
         {
-            this.m.rtbOCRLog.AppendText("Record is running: " + this.l + Constants.vbCrLf);
+            this.form.rtbOCRLog.AppendText("Record is running: " + this.checkTime + Constants.vbCrLf);
         }
 
-        public void q()
+        public void LogRecordRunningGerman()
         {
-            this.m.rtbOCRLog.AppendText("Aufnahme läuft: " + this.l + Constants.vbCrLf);
+            this.form.rtbOCRLog.AppendText("Aufnahme läuft: " + this.checkTime + Constants.vbCrLf);
         }
     }
 }

@@ -467,7 +467,7 @@ namespace X_StreamLoader
 			try
 			{
 				retryState = new OnlineCheckRetryState();
-				retryState.m = this;
+				retryState.form = this;
 				myProzess = Process.GetProcessById(intPID);
 				//Mono still finds a process it started after it has ended; Windows throws here
 				if (myProzess.HasExited)
@@ -488,12 +488,12 @@ namespace X_StreamLoader
 				if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0)
 					sprachString = "de-DE";
 
-				retryState.l = Now.ToString(CultureInfo.CreateSpecificCulture(sprachString));
+				retryState.checkTime = Now.ToString(CultureInfo.CreateSpecificCulture(sprachString));
 
 				if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
-					Invoke(new UiCallback(retryState.n));
+					Invoke(new MethodInvoker(retryState.LogRecordRunningEnglish));
 				if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0)
-					Invoke(new UiCallback(retryState.q));
+					Invoke(new MethodInvoker(retryState.LogRecordRunningGerman));
 
 			}
 			catch (Exception exception)
@@ -502,9 +502,9 @@ namespace X_StreamLoader
 
 				//Reset bei Fehlern
 				if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
-					Invoke(new UiCallback(d));
+					Invoke(new MethodInvoker(LogRecordNotRunningEnglish));
 				if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0)
-					Invoke(new UiCallback(f));
+					Invoke(new MethodInvoker(LogRecordNotRunningGerman));
 
 				//Counter
 				global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckCounter = checked(global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckCounter + 1);
@@ -512,9 +512,9 @@ namespace X_StreamLoader
 				if (global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckCounter == 24)
 				{
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
-						Invoke(new UiCallback(g));
+						Invoke(new MethodInvoker(LogGaveUpEnglish));
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0)
-						Invoke(new UiCallback(h));
+						Invoke(new MethodInvoker(LogGaveUpGerman));
 
 					pbOnlineCheckLoading.Visible = false;
 					lblOnlineCheckInfo.Text = "";
