@@ -59,8 +59,8 @@ namespace X_StreamLoader
                         {
                             try
                             {
-                                string cmd = global::System.Environment.CurrentDirectory + "\\Updater.exe";
-                                global::System.Diagnostics.Process.Start(cmd);
+                                string updaterPath = global::System.Environment.CurrentDirectory + "\\Updater.exe";
+                                global::System.Diagnostics.Process.Start(updaterPath);
                                 this.Close();
                             }
                             catch (global::System.Exception ex)
@@ -75,9 +75,9 @@ namespace X_StreamLoader
                         ((global::System.Net.WebResponse)response).Close();
                     }
                 }
-                catch (global::System.Exception ex3)
+                catch (global::System.Exception ex)
                 {
-                    ProjectData.SetProjectError(ex3);
+                    ProjectData.SetProjectError(ex);
                     global::Microsoft.VisualBasic.Interaction.MsgBox("Connection to Server failed!", (global::Microsoft.VisualBasic.MsgBoxStyle.Critical | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Please check Network or Firewall");
                     ProjectData.ClearProjectError();
                 }
@@ -86,42 +86,42 @@ namespace X_StreamLoader
             {
                 try
                 {
-                    var thisVersion2 = global::X_StreamLoader.My.MySettingsProperty.Settings.thisVersion;
-                    var request2 = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/update/current_version.txt"));
-                    var response2 = ((global::System.Net.HttpWebResponse)request2.GetResponse());
-                    var reader2 = new global::System.IO.StreamReader(response2.GetResponseStream());
-                    var html2 = reader2.ReadToEnd().Trim();
-                    reader2.Close();
-                    if ((new global::System.Version(html2).CompareTo(new global::System.Version(thisVersion2)) == 0))
+                    var thisVersion = global::X_StreamLoader.My.MySettingsProperty.Settings.thisVersion;
+                    var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/update/current_version.txt"));
+                    var response = ((global::System.Net.HttpWebResponse)request.GetResponse());
+                    var reader = new global::System.IO.StreamReader(response.GetResponseStream());
+                    var html = reader.ReadToEnd().Trim();
+                    reader.Close();
+                    if ((new global::System.Version(html).CompareTo(new global::System.Version(thisVersion)) == 0))
                     {
                         global::Microsoft.VisualBasic.Interaction.MsgBox("Aktuelle Version ist installiert.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Kein Update vorhanden");
                     }
-                    if ((new global::System.Version(html2).CompareTo(new global::System.Version(thisVersion2)) < 0))
+                    if ((new global::System.Version(html).CompareTo(new global::System.Version(thisVersion)) < 0))
                     {
                         global::Microsoft.VisualBasic.Interaction.MsgBox("Aktuelle Version ist installiert.", (global::Microsoft.VisualBasic.MsgBoxStyle.Information | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Kein Update vorhanden");
                     }
-                    if ((new global::System.Version(html2).CompareTo(new global::System.Version(thisVersion2)) > 0))
+                    if ((new global::System.Version(html).CompareTo(new global::System.Version(thisVersion)) > 0))
                     {
                         if ((global::Microsoft.VisualBasic.Interaction.MsgBox(string.Concat(new string[]
                                                                 {
                                                                     "Eine neue Version ist verfügbar!\r\n\r\nVersion: ",
-                                                                    html2,
+                                                                    html,
                                                                     "\r\n\r\n Update runterladen?"
                                                                 }), global::Microsoft.VisualBasic.MsgBoxStyle.YesNo, null) == global::Microsoft.VisualBasic.MsgBoxResult.Yes))
                         {
-                            string cmd2 = global::System.Environment.CurrentDirectory + "\\Updater.exe";
-                            global::System.Diagnostics.Process.Start(cmd2);
+                            string updaterPath = global::System.Environment.CurrentDirectory + "\\Updater.exe";
+                            global::System.Diagnostics.Process.Start(updaterPath);
                             this.Close();
                         }
                     }
-                    if ((response2 != null))
+                    if ((response != null))
                     {
-                        ((global::System.Net.WebResponse)response2).Close();
+                        ((global::System.Net.WebResponse)response).Close();
                     }
                 }
-                catch (global::System.Exception ex4)
+                catch (global::System.Exception ex)
                 {
-                    ProjectData.SetProjectError(ex4);
+                    ProjectData.SetProjectError(ex);
                     global::Microsoft.VisualBasic.Interaction.MsgBox("Verbindung zum Server fehlgeschlagen!", (global::Microsoft.VisualBasic.MsgBoxStyle.Critical | global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly), "Netzwerk oder Firewall prüfen");
                     ProjectData.ClearProjectError();
                 }
@@ -158,11 +158,11 @@ namespace X_StreamLoader
             var titel = this.ListView1.FocusedItem.SubItems[0].Text;
             var plattform = this.ListView1.FocusedItem.SubItems[1].Text;
             var url = this.ListView1.FocusedItem.SubItems[2].Text;
-            var spielstringstring = this.ListView1.FocusedItem.SubItems[3].Text;
+            var spielString = this.ListView1.FocusedItem.SubItems[3].Text;
             this.tbSpielFavoritenTitel.Text = titel;
             this.cbSpielFavoritenPlattform.Text = plattform;
             this.tbSpielFavoritenUrl.Text = url;
-            this.tbSpielFavoritenString.Text = spielstringstring;
+            this.tbSpielFavoritenString.Text = spielString;
         }
 
         private void SaveListViewItems(System.Windows.Forms.ListView lv, string path)
@@ -225,14 +225,14 @@ namespace X_StreamLoader
             {
                 if ((global::Microsoft.VisualBasic.Interaction.MsgBox("Ausgewählte löschen?", global::Microsoft.VisualBasic.MsgBoxStyle.YesNo, null) == global::Microsoft.VisualBasic.MsgBoxResult.Yes))
                 {
-                    var list2 = new global::System.Collections.Generic.List<object>();
-                    foreach (object listItemObject3 in this.ListView1.SelectedItems)
+                    var list = new global::System.Collections.Generic.List<object>();
+                    foreach (object listItemObject in this.ListView1.SelectedItems)
                     {
-                        list2.Add(global::System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(listItemObject3));
+                        list.Add(global::System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(listItemObject));
                     }
-                    foreach (object listItemObject4 in list2)
+                    foreach (object listItemObject2 in list)
                     {
-                        this.ListView1.Items.Remove((System.Windows.Forms.ListViewItem)listItemObject4);
+                        this.ListView1.Items.Remove((System.Windows.Forms.ListViewItem)listItemObject2);
                     }
                 }
                 this.SaveListViewItems(this.ListView1, (global::System.Windows.Forms.Application.StartupPath + "\\favorites_games.txt"));
@@ -250,8 +250,8 @@ namespace X_StreamLoader
 
         private void ListView1_DoubleClick(object sender, global::System.EventArgs e)
         {
-            var fcs = (global::System.Windows.Forms.ListView)sender;
-            if ((fcs.FocusedItem == null))
+            var listView = (global::System.Windows.Forms.ListView)sender;
+            if ((listView.FocusedItem == null))
             {
                 return;
             }
@@ -260,12 +260,12 @@ namespace X_StreamLoader
             {
                 return;
             }
-            if ((global::Microsoft.VisualBasic.CompilerServices.LikeOperator.LikeString(fcs.FocusedItem.SubItems[1].Text, "*", global::Microsoft.VisualBasic.CompareMethod.Binary)))
+            if ((global::Microsoft.VisualBasic.CompilerServices.LikeOperator.LikeString(listView.FocusedItem.SubItems[1].Text, "*", global::Microsoft.VisualBasic.CompareMethod.Binary)))
             {
-                var spielstringstring = fcs.FocusedItem.SubItems[3].Text;
+                var spielString = listView.FocusedItem.SubItems[3].Text;
                 var process = new global::System.Diagnostics.Process();
                 process.StartInfo.FileName = pathBrowser;
-                process.StartInfo.Arguments = "\"" + EscapeQuotedArgument(fcs.FocusedItem.SubItems[2].Text + spielstringstring) + "\"";
+                process.StartInfo.Arguments = "\"" + EscapeQuotedArgument(listView.FocusedItem.SubItems[2].Text + spielString) + "\"";
                 try
                 {
                     process.StartInfo.WorkingDirectory = "";
@@ -360,27 +360,27 @@ namespace X_StreamLoader
 
         public void CheckInfoMixer()
         {
-            var idTwitch = global::X_StreamLoader.My.MySettingsProperty.Settings.letzteIDMixer;
-            idTwitch = System.Text.RegularExpressions.Regex.Replace(idTwitch, "\\[[\\d\\w\\s]*\\]", "", global::System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(idTwitch, string.Empty, false) == 0))
+            var idMixer = global::X_StreamLoader.My.MySettingsProperty.Settings.letzteIDMixer;
+            idMixer = System.Text.RegularExpressions.Regex.Replace(idMixer, "\\[[\\d\\w\\s]*\\]", "", global::System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(idMixer, string.Empty, false) == 0))
             {
                 return;
             }
             try
             {
-                var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/api/mixer.php?streamid=" + idTwitch));
+                var request = ((global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(this.INI_ReadValueFromFile("Server", "home", "https://app-home.example", ".\\config.ini") + "/api/mixer.php?streamid=" + idMixer));
                 var response = ((global::System.Net.HttpWebResponse)request.GetResponse());
                 var reader = new global::System.IO.StreamReader(response.GetResponseStream());
                 var html = reader.ReadToEnd();
                 reader.Close();
                 var regex_title = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"gametitle\\\"\\>(?<string>(.*))\\<\\/div\\>");
                 var matching_title = regex_title.Match(html).Groups["string"].ToString();
-                var regex = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"description\\\"\\>(?<string>(.*))\\<\\/div\\>");
-                var description = regex.Match(html).Groups["string"].ToString();
+                var regex_description = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"description\\\"\\>(?<string>(.*))\\<\\/div\\>");
+                var description = regex_description.Match(html).Groups["string"].ToString();
                 var regex_viewer = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"viewer\\\"\\>(?<string>(.*))\\<\\/div\\>");
                 var viewer = regex_viewer.Match(html).Groups["string"].ToString();
                 var regex_online = new global::System.Text.RegularExpressions.Regex("\\<div id=\\\"status\\\"\\>(?<string>(.*))\\<\\/div\\>");
-                var internal_status = regex_online.Match(html).Groups["string"].ToString();
+                var status = regex_online.Match(html).Groups["string"].ToString();
                 matching_title = matching_title.Replace("&amp;", "+");
                 matching_title = matching_title.Replace("&#039;", "'");
                 matching_title = matching_title.Replace("&gt;", ">");
@@ -414,7 +414,7 @@ namespace X_StreamLoader
                         "Title: ",
                         matching_title,
                         " ( ",
-                        internal_status,
+                        status,
                         " )"
                     });
                 }
@@ -425,7 +425,7 @@ namespace X_StreamLoader
                         "Titel: ",
                         matching_title,
                         " ( ",
-                        internal_status,
+                        status,
                         " )"
                     });
                 }
@@ -446,9 +446,9 @@ namespace X_StreamLoader
                     this.lblViewer.Text = "Zuseher: " + viewer;
                 }
             }
-            catch (global::System.Net.WebException ex3)
+            catch (global::System.Net.WebException ex)
             {
-                ProjectData.SetProjectError(ex3);
+                ProjectData.SetProjectError(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -492,9 +492,9 @@ namespace X_StreamLoader
                     ProjectData.ClearProjectError();
                 }
             }
-            catch (global::System.Net.WebException ex3)
+            catch (global::System.Net.WebException ex)
             {
-                ProjectData.SetProjectError(ex3);
+                ProjectData.SetProjectError(ex);
                 ProjectData.ClearProjectError();
             }
         }

@@ -43,8 +43,8 @@ namespace X_StreamLoader
 				HttpWebRequest http;
 				HttpWebResponse response;
 				StreamReader sr;
-				string ocDevice;
-				Regex regEx_device;
+				string ocStatus;
+				Regex regEx_status;
 				string gytChannelID;
 				Regex regEx_GYTchannelID;
 				Regex regEx_YTLchannelID;
@@ -59,12 +59,12 @@ namespace X_StreamLoader
 				text = sr.ReadToEnd();
 				sr.Close();
 
-				regEx_device = new Regex("\\<div id=\\\"status\\\"\\>(?<string>(.*))\\<\\/div\\>");
-				ocDevice = regEx_device.Match(text).Groups["string"].ToString();
+				regEx_status = new Regex("\\<div id=\\\"status\\\"\\>(?<string>(.*))\\<\\/div\\>");
+				ocStatus = regEx_status.Match(text).Groups["string"].ToString();
 
 				//OnlineCheck YouTube Gaming
 				if (String.Compare(strOnlineCheckPlattform, "gyt", false) == 0 &
-					String.Compare(ocDevice, "online", false) == 0)
+					String.Compare(ocStatus, "online", false) == 0)
 				{
 
 					//GYT channel scannen
@@ -79,7 +79,7 @@ namespace X_StreamLoader
 
 				//OnlineCheck YouTube Live
 				if (String.Compare(strOnlineCheckPlattform, "ytl", false) == 0 &
-					String.Compare(ocDevice, "online", false) == 0)
+					String.Compare(ocStatus, "online", false) == 0)
 				{
 
 					//YTL channel scannen
@@ -92,7 +92,7 @@ namespace X_StreamLoader
 					global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckYTLchannelID = "";
 				}
 
-				if (String.Compare(ocDevice, "token_expired", false) == 0)
+				if (String.Compare(ocStatus, "token_expired", false) == 0)
 				{
 					lblOnlineCheckInfo.ForeColor = Color.Red;
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
@@ -112,7 +112,7 @@ namespace X_StreamLoader
 				else
 				{
 				}
-				if (String.Compare(ocDevice, "token_error", false) == 0)
+				if (String.Compare(ocStatus, "token_error", false) == 0)
 				{
 					lblOnlineCheckInfo.ForeColor = Color.Red;
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
@@ -132,7 +132,7 @@ namespace X_StreamLoader
 				else
 				{
 				}
-				if (String.Compare((ocDevice), "request_overload", false) == 0)
+				if (String.Compare((ocStatus), "request_overload", false) == 0)
 				{
 					lblOnlineCheckInfo.ForeColor = Color.Red;
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
@@ -151,7 +151,7 @@ namespace X_StreamLoader
 				else
 				{
 				}
-				if (String.Compare(ocDevice, "offline", false) == 0)
+				if (String.Compare(ocStatus, "offline", false) == 0)
 				{
 						int ocDay;
 						int ocMonth;
@@ -160,8 +160,8 @@ namespace X_StreamLoader
 						int ocSecond;
 						int ocYear;
 						DateTime ocNow;
-						string strTimestamp;
-						string ocSprache;
+						string ocCulture;
+						string ocTimestamp;
 					ocDay = Conversions.ToInteger(Strings.Format(DateAndTime.Now, "dd"));
 					ocMonth = Conversions.ToInteger(Strings.Format(DateAndTime.Now, "MM"));
 					ocHour = Conversions.ToInteger(Strings.Format(DateAndTime.Now, "HH"));
@@ -169,17 +169,17 @@ namespace X_StreamLoader
 					ocSecond = Conversions.ToInteger(Strings.Format(DateAndTime.Now, "ss"));
 					ocYear = Conversions.ToInteger(Strings.Format(DateAndTime.Now, "yyyy"));
 					ocNow = new DateTime(ocYear, ocMonth, ocDay, ocHour, ocMinute, ocSecond);
-					strTimestamp = "";
+					ocCulture = "";
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
-						strTimestamp = "en-US";
+						ocCulture = "en-US";
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0)
-						strTimestamp = "de-DE";
-					ocSprache = ocNow.ToString(CultureInfo.CreateSpecificCulture(strTimestamp));
+						ocCulture = "de-DE";
+					ocTimestamp = ocNow.ToString(CultureInfo.CreateSpecificCulture(ocCulture));
 					lblOnlineCheckInfo.ForeColor = Color.Green;
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
-						lblOnlineCheckInfo.Text = "Online Check started! Last query: " + ocSprache;
+						lblOnlineCheckInfo.Text = "Online Check started! Last query: " + ocTimestamp;
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0)
-						lblOnlineCheckInfo.Text = "Online Check gestartet! Letzte Abfrage: " + ocSprache;
+						lblOnlineCheckInfo.Text = "Online Check gestartet! Letzte Abfrage: " + ocTimestamp;
 					tmrOnlineCheck.Enabled = true;
 					pbOnlineCheckLoading.Visible = true;
 					//Controls
@@ -192,7 +192,7 @@ namespace X_StreamLoader
 				else
 				{
 				}
-				if (String.Compare(ocDevice, "online", false) == 0)
+				if (String.Compare(ocStatus, "online", false) == 0)
 				{
 						int ocDay;
 						int ocMonth;
@@ -201,8 +201,8 @@ namespace X_StreamLoader
 						int ocSecond;
 						int ocYear;
 						DateTime ocNow;
-						string ocSprache;
-						string strTimestamp;
+						string ocTimestamp;
+						string ocCulture;
 
 					ocDay = Conversions.ToInteger(Strings.Format(DateAndTime.Now, "dd"));
 					ocMonth = Conversions.ToInteger(Strings.Format(DateAndTime.Now, "MM"));
@@ -211,17 +211,17 @@ namespace X_StreamLoader
 					ocSecond = Conversions.ToInteger(Strings.Format(DateAndTime.Now, "ss"));
 					ocYear = Conversions.ToInteger(Strings.Format(DateAndTime.Now, "yyyy"));
 					ocNow = new DateTime(ocYear, ocMonth, ocDay, ocHour, ocMinute, ocSecond);
-					strTimestamp = "";
+					ocCulture = "";
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
-						strTimestamp = "en-US";
+						ocCulture = "en-US";
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0)
-						strTimestamp = "de-DE";
-					ocSprache = ocNow.ToString(CultureInfo.CreateSpecificCulture(strTimestamp));
+						ocCulture = "de-DE";
+					ocTimestamp = ocNow.ToString(CultureInfo.CreateSpecificCulture(ocCulture));
 					lblOnlineCheckInfo.ForeColor = Color.Orange;
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
-						lblOnlineCheckInfo.Text = "Recording started: " + ocSprache;
+						lblOnlineCheckInfo.Text = "Recording started: " + ocTimestamp;
 					if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0)
-						lblOnlineCheckInfo.Text = "Aufnahme gestartet: " + ocSprache;
+						lblOnlineCheckInfo.Text = "Aufnahme gestartet: " + ocTimestamp;
 					tmrOnlineCheck.Enabled = false;
 					pbOnlineCheckLoading.Visible = true;
 					//Controls

@@ -5,9 +5,9 @@ namespace X_StreamLoader
     {
         private void Form1_Load(object sender, global::System.EventArgs e)
         {
-            string wert, wert2, wert5, wert7, wert9, wert10, wert11, wert12, path_favoritesTXT;
-            string[] wert4;
-            bool wert6;
+            string configVersion, thisVersion, livestreamerPath, loadLivestreamerrc, onlineCheckOwnQuality, lastResolutionStream, lastResolutionRecord, docking, path_favoritesTXT;
+            string[] rcLines;
+            bool gamesFileExists;
             StartCMD();
             this.cbStreamLocation.Text = global::X_StreamLoader.My.MySettingsProperty.Settings.letzteQuelleStream;
             this.cbRecordLocation.Text = global::X_StreamLoader.My.MySettingsProperty.Settings.letzteQuelleRecord;
@@ -28,16 +28,16 @@ namespace X_StreamLoader
             {
                 this.ckBoxUseYoutubeDL.Checked = false;
             }
-            wert5 = INI_ReadValueFromFile("Livestreamer", "livestreamer", this.tbLivestreamerPath.Text, ".\\config.ini");
-            if ((global::Microsoft.VisualBasic.CompilerServices.LikeOperator.LikeString(wert5, "*ivestreamer.exe*", global::Microsoft.VisualBasic.CompareMethod.Binary)))
+            livestreamerPath = INI_ReadValueFromFile("Livestreamer", "livestreamer", this.tbLivestreamerPath.Text, ".\\config.ini");
+            if ((global::Microsoft.VisualBasic.CompilerServices.LikeOperator.LikeString(livestreamerPath, "*ivestreamer.exe*", global::Microsoft.VisualBasic.CompareMethod.Binary)))
             {
                 global::X_StreamLoader.My.MySettingsProperty.Settings.StreamEngine = "livestreamer";
             }
-            if ((global::Microsoft.VisualBasic.CompilerServices.LikeOperator.LikeString(wert5, "*treamlink.exe*", global::Microsoft.VisualBasic.CompareMethod.Binary)))
+            if ((global::Microsoft.VisualBasic.CompilerServices.LikeOperator.LikeString(livestreamerPath, "*treamlink.exe*", global::Microsoft.VisualBasic.CompareMethod.Binary)))
             {
                 global::X_StreamLoader.My.MySettingsProperty.Settings.StreamEngine = "streamlink";
             }
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(wert5, string.Empty, false) == 0))
+            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(livestreamerPath, string.Empty, false) == 0))
             {
                 global::X_StreamLoader.My.MySettingsProperty.Settings.StreamEngine = "livestreamer";
             }
@@ -51,8 +51,8 @@ namespace X_StreamLoader
                 global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache = "english";
             }
             this.cbLanguage.Text = global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache;
-            wert7 = INI_ReadValueFromFile("livestreamerrc", "livestreamerrc", "", ".\\config.ini");
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(wert7, "true", false) == 0))
+            loadLivestreamerrc = INI_ReadValueFromFile("livestreamerrc", "livestreamerrc", "", ".\\config.ini");
+            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(loadLivestreamerrc, "true", false) == 0))
             {
                 this.ckBoxLoadlivestreamerrc.Checked = true;
                 global::X_StreamLoader.My.MySettingsProperty.Settings.livestreamerrc = "--config livestreamerrc ";
@@ -62,8 +62,8 @@ namespace X_StreamLoader
                 this.ckBoxLoadlivestreamerrc.Checked = false;
                 global::X_StreamLoader.My.MySettingsProperty.Settings.livestreamerrc = "";
             }
-            wert12 = INI_ReadValueFromFile("docking", "docking", "", ".\\config.ini");
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(wert12, "true", false) == 0))
+            docking = INI_ReadValueFromFile("docking", "docking", "", ".\\config.ini");
+            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(docking, "true", false) == 0))
             {
                 this.TopMost = true;
                 this.ckBoxsetForeground.Checked = true;
@@ -73,11 +73,11 @@ namespace X_StreamLoader
                 this.TopMost = false;
                 this.ckBoxsetForeground.Checked = false;
             }
-            wert2 = global::X_StreamLoader.My.MySettingsProperty.Settings.thisVersion;
-            wert = INI_ReadValueFromFile("version", "version", "", ".\\config.ini");
-            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(wert2, wert, false) != 0))
+            thisVersion = global::X_StreamLoader.My.MySettingsProperty.Settings.thisVersion;
+            configVersion = INI_ReadValueFromFile("version", "version", "", ".\\config.ini");
+            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(thisVersion, configVersion, false) != 0))
             {
-                INI_WriteValueToFile("version", "version", wert2, ".\\config.ini");
+                INI_WriteValueToFile("version", "version", thisVersion, ".\\config.ini");
             }
             this.cbStreamName.Text = global::X_StreamLoader.My.MySettingsProperty.Settings.lastStream;
             this.cbRecordName.Text = global::X_StreamLoader.My.MySettingsProperty.Settings.lastRecord;
@@ -734,7 +734,7 @@ namespace X_StreamLoader
 									"480p",
 									"360p"});
             }
-            wert9 = global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckOwnQuality;
+            onlineCheckOwnQuality = global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckOwnQuality;
             if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
             {
                 this.cbQualityAufnahmeOnlineCheck.Items.AddRange(new object[] {
@@ -748,7 +748,7 @@ namespace X_StreamLoader
 									"720p",
 									"480p",
 									"360p",
-									wert9});
+									onlineCheckOwnQuality});
                 this.cbQualityAufnahmeOnlineCheck.SelectedIndex = global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckQualitySelectedIndex;
             }
             else
@@ -764,11 +764,11 @@ namespace X_StreamLoader
 									"720p",
 									"480p",
 									"360p",
-									wert9});
+									onlineCheckOwnQuality});
                 this.cbQualityAufnahmeOnlineCheck.SelectedIndex = global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckQualitySelectedIndex;
             }
-            wert6 = global::System.IO.File.Exists(global::System.Windows.Forms.Application.StartupPath + "\\favorites_games.txt");
-            if ((wert6))
+            gamesFileExists = global::System.IO.File.Exists(global::System.Windows.Forms.Application.StartupPath + "\\favorites_games.txt");
+            if ((gamesFileExists))
             {
                 LoadListViewItems(this.ListView1, global::System.Windows.Forms.Application.StartupPath + "\\favorites_games.txt");
             }
@@ -780,9 +780,9 @@ namespace X_StreamLoader
             this.tbYoutubeDLPath.Text = INI_ReadValueFromFile("Youtube-DL", "youtube-dl", "", ".\\config.ini");
             try
             {
-                wert4 = global::System.IO.File.ReadAllLines(global::System.Windows.Forms.Application.StartupPath + "\\xstreamloaderrc");
-                this.tbVideoPlayerPath.Text = wert4[0].Replace("player=", "").ToString();
-                this.tbrtmpdumpPath.Text = wert4[1].Replace("rtmpdump=", "").ToString();
+                rcLines = global::System.IO.File.ReadAllLines(global::System.Windows.Forms.Application.StartupPath + "\\xstreamloaderrc");
+                this.tbVideoPlayerPath.Text = rcLines[0].Replace("player=", "").ToString();
+                this.tbrtmpdumpPath.Text = rcLines[1].Replace("rtmpdump=", "").ToString();
                 global::X_StreamLoader.My.MySettingsProperty.Settings.Settings_LivestreamerPath = INI_ReadValueFromFile("Livestreamer", "livestreamer", "", ".\\config.ini");
                 global::X_StreamLoader.My.MySettingsProperty.Settings.Settings_YoutubeDLPath = INI_ReadValueFromFile("Youtube-DL", "youtube-dl", "", ".\\config.ini");
                 if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0 & global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbVideoPlayerPath.Text, string.Empty, false) == 0 & global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbrtmpdumpPath.Text, string.Empty, false) == 0 & global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbBrowserPath.Text, string.Empty, false) == 0 & global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbLivestreamerPath.Text, string.Empty, false) == 0 & global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbSaveRecordPath.Text, string.Empty, false) == 0))
@@ -954,7 +954,7 @@ namespace X_StreamLoader
 				global::System.Exception ex8 = ex;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
-            wert10 = global::X_StreamLoader.My.MySettingsProperty.Settings.lastResolutionStream;
+            lastResolutionStream = global::X_StreamLoader.My.MySettingsProperty.Settings.lastResolutionStream;
             if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
             {
                 this.cbQualityStream.Items.AddRange(new object[] {
@@ -968,7 +968,7 @@ namespace X_StreamLoader
 									"720p",
 									"480p",
 									"360p",
-									wert10});
+									lastResolutionStream});
                 this.cbQualityStream.SelectedIndex = global::X_StreamLoader.My.MySettingsProperty.Settings.QualityStreamSelectedIndex;
             }
             else
@@ -984,10 +984,10 @@ namespace X_StreamLoader
 									"720p",
 									"480p",
 									"360p",
-									wert10});
+									lastResolutionStream});
                 this.cbQualityStream.SelectedIndex = global::X_StreamLoader.My.MySettingsProperty.Settings.QualityStreamSelectedIndex;
             }
-            wert11 = global::X_StreamLoader.My.MySettingsProperty.Settings.lastResolutionRecord;
+            lastResolutionRecord = global::X_StreamLoader.My.MySettingsProperty.Settings.lastResolutionRecord;
             if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
             {
                 this.cbQualityRecord.Items.AddRange(new object[] {
@@ -1001,7 +1001,7 @@ namespace X_StreamLoader
 									"720p",
 									"480p",
 									"360p",
-									wert11});
+									lastResolutionRecord});
                 this.cbQualityRecord.SelectedIndex = global::X_StreamLoader.My.MySettingsProperty.Settings.QualityRecordSelectedIndex;
             }
             else
@@ -1017,7 +1017,7 @@ namespace X_StreamLoader
 									"720p",
 									"480p",
 									"360p",
-									wert11});
+									lastResolutionRecord});
                 this.cbQualityRecord.SelectedIndex = global::X_StreamLoader.My.MySettingsProperty.Settings.QualityRecordSelectedIndex;
             }
             if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
