@@ -72,7 +72,7 @@ namespace X_StreamLoader
                     }
                     if ((response != null))
                     {
-                        ((global::System.Net.WebResponse)response).Close();
+                        response.Close();
                     }
                 }
                 catch (global::System.Exception ex)
@@ -116,7 +116,7 @@ namespace X_StreamLoader
                     }
                     if ((response != null))
                     {
-                        ((global::System.Net.WebResponse)response).Close();
+                        response.Close();
                     }
                 }
                 catch (global::System.Exception ex)
@@ -212,7 +212,7 @@ namespace X_StreamLoader
                     var list = new global::System.Collections.Generic.List<object>();
                     foreach (object listItemObject in this.ListView1.SelectedItems)
                     {
-                        list.Add(global::System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(listItemObject));
+                        list.Add(listItemObject);
                     }
                     foreach (object listItemObject2 in list)
                     {
@@ -228,7 +228,7 @@ namespace X_StreamLoader
                     var list = new global::System.Collections.Generic.List<object>();
                     foreach (object listItemObject in this.ListView1.SelectedItems)
                     {
-                        list.Add(global::System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(listItemObject));
+                        list.Add(listItemObject);
                     }
                     foreach (object listItemObject2 in list)
                     {

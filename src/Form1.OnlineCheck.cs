@@ -1,7 +1,3 @@
-#pragma warning disable 108
-#pragma warning restore 108
-#pragma warning disable 162
-#pragma warning restore 162
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -279,8 +275,6 @@ namespace X_StreamLoader
 				strNow_English = Strings.Format(DateAndTime.Now, "MM_dd_yyyy__HH-mm-ss");
 				if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0)
 					strNow_German = strNow_English;
-				if (String.Compare(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "deutsch", false) == 0)
-					strNow_German = strNow_German;
 				strLiveplattform = cbAufnahmePlattformOnlineCheck.Text;
 
 				strChannelID = global::X_StreamLoader.My.MySettingsProperty.Settings.OnlineCheckStreamID;
@@ -312,7 +306,6 @@ namespace X_StreamLoader
 				if (ckBoxOnlineCheckFileName.Checked == true)
 				{
 					global::X_StreamLoader.My.MySettingsProperty.Settings.OwnOCRRecordFileName = strFilename;
-					strFilename = strFilename;
 				}
 
 				//livestreamer/streamlink PATH

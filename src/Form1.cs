@@ -1,4 +1,3 @@
-#pragma warning disable 108, 114
 namespace X_StreamLoader
 {
     public partial class Form1 : global::System.Windows.Forms.Form
@@ -781,8 +780,8 @@ namespace X_StreamLoader
             try
             {
                 rcLines = global::System.IO.File.ReadAllLines(global::System.Windows.Forms.Application.StartupPath + "\\xstreamloaderrc");
-                this.tbVideoPlayerPath.Text = rcLines[0].Replace("player=", "").ToString();
-                this.tbrtmpdumpPath.Text = rcLines[1].Replace("rtmpdump=", "").ToString();
+                this.tbVideoPlayerPath.Text = rcLines[0].Replace("player=", "");
+                this.tbrtmpdumpPath.Text = rcLines[1].Replace("rtmpdump=", "");
                 global::X_StreamLoader.My.MySettingsProperty.Settings.Settings_LivestreamerPath = INI_ReadValueFromFile("Livestreamer", "livestreamer", "", ".\\config.ini");
                 global::X_StreamLoader.My.MySettingsProperty.Settings.Settings_YoutubeDLPath = INI_ReadValueFromFile("Youtube-DL", "youtube-dl", "", ".\\config.ini");
                 if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0 & global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbVideoPlayerPath.Text, string.Empty, false) == 0 & global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbrtmpdumpPath.Text, string.Empty, false) == 0 & global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbBrowserPath.Text, string.Empty, false) == 0 & global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbLivestreamerPath.Text, string.Empty, false) == 0 & global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.tbSaveRecordPath.Text, string.Empty, false) == 0))
@@ -873,7 +872,6 @@ namespace X_StreamLoader
             catch (global::System.IO.FileNotFoundException ex)
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				global::System.IO.FileNotFoundException ex2 = ex;
                 if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
                 {
                     Microsoft.VisualBasic.Interaction.MsgBox("Some required settings could not be loaded.\r\n\r\nPlease enter the path to \'Videoplayer\' und \'rtmpdump.exe\' in the Tab Settings!", Microsoft.VisualBasic.MsgBoxStyle.Information, "Check Settings");
@@ -887,7 +885,6 @@ namespace X_StreamLoader
             catch (global::System.IndexOutOfRangeException ex)
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				global::System.IndexOutOfRangeException ex3 = ex;
                 if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(global::X_StreamLoader.My.MySettingsProperty.Settings.Sprache, "english", false) == 0))
                 {
                     Microsoft.VisualBasic.Interaction.MsgBox("Some required settings could not be loaded.\r\n\r\nPlease enter the path to \'Videoplayer\' und \'rtmpdump.exe\' in the Tab Settings!", Microsoft.VisualBasic.MsgBoxStyle.Information, "Check Settings");
@@ -906,7 +903,6 @@ namespace X_StreamLoader
             catch (global::System.IO.FileNotFoundException ex)
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				global::System.IO.FileNotFoundException ex4 = ex;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
             path_favoritesTXT = global::System.Windows.Forms.Application.StartupPath + "\\favorites.txt";
@@ -918,7 +914,6 @@ namespace X_StreamLoader
             catch (global::System.Exception ex)
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				global::System.Exception ex5 = ex;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
             try
@@ -929,7 +924,6 @@ namespace X_StreamLoader
             catch (global::System.Exception ex)
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				global::System.Exception ex6 = ex;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
             try
@@ -940,7 +934,6 @@ namespace X_StreamLoader
             catch (global::System.Exception ex)
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				global::System.Exception ex7 = ex;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
             try
@@ -951,7 +944,6 @@ namespace X_StreamLoader
             catch (global::System.Exception ex)
             {
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				global::System.Exception ex8 = ex;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 			}
             lastResolutionStream = global::X_StreamLoader.My.MySettingsProperty.Settings.lastResolutionStream;
