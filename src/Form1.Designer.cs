@@ -19,6 +19,7 @@ namespace X_StreamLoader
             {
                 this.cmd.StandardInput.Close();
                 this.cmd.Dispose();
+                this.cmd = null;
             }
             base.Dispose(disposing);
         }

@@ -56,6 +56,7 @@ namespace X_StreamLoader.Tests
                 form.cbLanguage.SelectedItem = "deutsch";
                 Assert.Contains("language=deutsch", desk.Ini);
                 form.Close();
+                form.Dispose();
                 Assert.Equal("Einstellungen", desk.Open().TabPage3.Text);
             }
         }
